@@ -1,0 +1,1075 @@
+#region USING DIRECTIVES
+
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Data;
+using ClassCategory = System.Collections.Generic.List<System.Collections.Generic.List<string>>;
+using Category = System.Collections.Generic.List<string>;
+
+
+using System.Security.Authentication;
+using System.Security.Principal;
+
+
+using Google.GData.Client;
+using Google.GData.Calendar;
+using Google.GData.Apps;
+using Google.GData.Extensions;
+using System.ComponentModel;
+
+using Google.GData.Contacts;
+using Google.Contacts;
+
+using Google.GData.Client.ResumableUpload;
+
+
+using log4net;
+using log4net.Config;
+using log4net.Appender;
+using System.Xml.Serialization;
+using System.Xml.Xsl;
+
+
+using Domino;
+
+using Microsoft.Win32;
+
+
+
+
+#endregion
+
+
+namespace LotusToCloud
+{
+    /// <summary>
+    /// Class to create calendar items to be migrated to google calendar
+    /// </summary>
+    class CalendarCreater
+    {
+        #region Local Members
+
+        /// <summary>
+        /// Member variable of the class
+        /// </summary>
+        private DataRow objDataRow;
+
+
+
+        /// <summary>
+        /// Member variable of the class
+        /// </summary>
+        private bool IsRepeateUnit;
+
+
+        /// <summary>
+        /// Member variable of the class
+        /// </summary>
+        public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("CalendarCreater class");
+
+
+        #endregion
+
+
+        #region Constructor
+
+
+
+
+        /// <summary>
+        /// Constructor of the class
+        /// </summary>
+        /// <param name="p_objDataRow"></param>
+        public CalendarCreater(DataRow p_objDataRow)
+        {
+            objDataRow = p_objDataRow;
+        }
+
+
+
+
+
+        #endregion
+
+
+        #region Methods
+
+
+
+        /// <summary>
+        /// Builds the iCalendar recurrence text (DTSTART, DTEND and RRULE lines) for one repeating
+        /// entry, or returns null when no rule is written. Null is returned in three cases: the row
+        /// has neither RepeatForUnit nor RepeatUnit, the dates were posted one by one as single
+        /// events, or an exception was caught and logged.
+        /// </summary>
+        public string GenerateRecurData(bool IsAllDay, DataRow m_objDataRow, CalendarService obj_CalendarService, string UserName)
+        {
+            try
+            {
+                string recuranceData = null;
+
+                string recuranceDate = null;
+
+                string recuranceDateEnding = null;
+
+                string recuranceDateEnding1 = null;
+
+                string FREQueen = null;
+
+                string BYDAYry = null;
+
+                string UNTILil = null;
+
+                string WKSTst = null;
+
+                string BYMONTHDAYhday = null;
+
+                string BYYEARDAYday = null;
+
+                string BYWEEKNObknumber = null;
+
+                string BYMONTHth = null;
+
+                string BYSETPOSpos = null;
+
+                string BYMINUTE = null;
+
+                string BYHOUR = null;
+
+                string COUNTount = null;
+
+                string INTERVALerval = null;
+
+                string[] wordstemp = null;
+
+                string[] wordstempEnding = null;
+
+                string RepeatInterval = null;
+
+                string Timetemp = null;
+
+                string Timetemp1 = null;
+
+                // All four date columns are cast directly, so a DBNull in any of them throws and
+                // lands in the catch block, which returns null.
+                DateTime RepeatStartDate = (DateTime)objDataRow["RepeatStartDate"];
+
+                DateTime RepeatUntill = (DateTime)objDataRow["RepeatUntil"];
+
+                DateTime RepeatInstEndDateTime = (DateTime)objDataRow["RepeatInstEndDateTime"];
+
+                DateTime RepeatForDate = (DateTime)objDataRow["RepeatDates"];
+
+                object IsForever = objDataRow["RepeatHow"];
+
+                // Splitting ToString() on spaces and then on '/' assumes a month/day/year short
+                // date followed by a time. This holds only under a culture such as en-US. Under
+                // any other format the pieces land in the wrong places.
+                wordstemp = RepeatStartDate.ToString().Split(' ');
+
+                string[] wordstemp1 = wordstemp[0].Split('/');
+
+                
+
+                // Turns the month/day/year pieces into yyyyMMdd, e.g. "3/7/2014" becomes
+                // "20140307".
+                recuranceDate = CreateDateValue(recuranceDate, wordstemp1);
+
+                
+
+
+
+
+                // A copy is kept because recuranceData later becomes the DTSTART value, while
+                // recuranceDate is reused for DTEND.
+                recuranceData = recuranceDate;
+
+                // The end date is chosen in priority order: RepeatDates first, then
+                // RepeatInstEndDateTime, and RepeatUntil only when both of the others equal
+                // DateTime.MinValue.
+                if (RepeatForDate != DateTime.MinValue)
+                {
+                    wordstempEnding = null;
+                    wordstempEnding = RepeatForDate.ToString().Split(' ');
+
+                    string[] wordstemp2 = wordstempEnding[0].Split('/');
+
+
+                    recuranceDateEnding = CreateDateValue(recuranceDateEnding, wordstemp2);
+
+                   
+                    
+
+                }
+                else if (RepeatInstEndDateTime != DateTime.MinValue)
+                {
+                    wordstempEnding = null;
+                    wordstempEnding = RepeatInstEndDateTime.ToString().Split(' ');
+
+
+                    string[] wordstemp2 = wordstempEnding[0].Split('/');
+
+
+                    recuranceDateEnding = CreateDateValue(recuranceDateEnding, wordstemp2);
+
+                   
+
+                }
+                else
+                {
+                    wordstempEnding = null;
+                    wordstempEnding = RepeatUntill.ToString().Split(' ');
+
+
+                    string[] wordstemp2 = wordstempEnding[0].Split('/');
+
+
+                    recuranceDateEnding = CreateDateValue(recuranceDateEnding, wordstemp2);
+                    
+                   
+
+
+                }
+
+                wordstempEnding = null;
+
+               
+                // Timed entries get a "T" plus hhmmss suffix. All-day entries keep the bare date,
+                // which matches the VALUE=DATE form written in CreateRucurData.
+                if (!IsAllDay)
+                {
+                    Timetemp = CreateTimeValue((DateTime)objDataRow["StartTime"]);
+                    Timetemp1 = CreateTimeValue((DateTime)objDataRow["EndTime"]);
+                    // The UNTIL time always comes from RepeatInstEndDateTime, even when the UNTIL
+                    // date was taken from RepeatDates or RepeatUntil.
+                    string RecuranceUntilTime = CreateUntillTimeValue(RepeatInstEndDateTime);
+                    recuranceData = (recuranceData + "T" + Timetemp).Trim();
+                    // For AppointmentType "1", DTEND is set equal to DTSTART, so the event has no
+                    // duration. For any other type, DTEND is the start date combined with EndTime.
+                    if (objDataRow["AppointmentType"].ToString() == "1")
+                    {
+                        recuranceDate = recuranceData;
+                    }
+                    else
+                    {
+                        recuranceDate = (recuranceDate + "T" + Timetemp1).Trim();
+                    }
+                    recuranceDateEnding = (recuranceDateEnding + "T" + RecuranceUntilTime).Trim();
+
+                }
+
+                // This check runs after all the date work above. A row with no repeat unit
+                // therefore still pays the parsing cost, and can still throw there, before
+                // returning null.
+                if ((string.IsNullOrEmpty(objDataRow["RepeatForUnit"].ToString())) && (string.IsNullOrEmpty(objDataRow["RepeatUnit"].ToString())))
+                {
+                    return null;
+                }
+
+                // This is a direct string cast, so a DBNull in RepeatInterval throws here rather
+                // than being treated as empty.
+                if(!string.IsNullOrEmpty((string)objDataRow["RepeatInterval"]))
+                {
+                    
+                    RepeatInterval = objDataRow["RepeatInterval"] as string;
+
+                }
+
+                string[] DatesTemp = null;
+
+
+                // Each unit code maps to an RRULE frequency through GetFrequecyValue. "C" gets no
+                // frequency and always takes the single-event path below.
+                switch (objDataRow["RepeatUnit"].ToString())
+                {
+                    case "D":
+                        
+                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        break;
+
+                    case "W":
+                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                        {
+                            BYDAYry = GetWeeklyMultipleBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
+                            // Weekly rules with an interval greater than 1 are not written as an
+                            // RRULE. The dates in RepeateDateCollection are posted individually
+                            // instead. Convert.ToInt16 of a null RepeatInterval gives 0, so no
+                            // interval means this branch is skipped.
+                            if (Convert.ToInt16(RepeatInterval) > 1)
+                            {
+                                IsRepeateUnit = true;
+                                DatesTemp = objDataRow["RepeateDateCollection"].ToString().Split(';');
+                            }
+                        }
+                        break;
+
+                    case "MD":
+                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                        {
+
+                            // The source uses ';' between day numbers, while RRULE uses ','. For
+                            // example, "1;15" becomes "1,15".
+                            BYMONTHDAYhday = (objDataRow["RepeatAdjust"].ToString()).Replace(";", ",");
+                        }
+                        break;
+
+                    case "MP":
+                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                        {
+                            BYDAYry = GetMPBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
+                        }
+                        break;
+
+                    case "Y":
+                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        break;
+
+                    case "YD":
+                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        break;
+
+                    case "C":
+
+                        IsRepeateUnit = true;
+                        DatesTemp = objDataRow["RepeateDateCollection"].ToString().Split(';');
+                        break;
+                }
+
+                // IsRepeateUnit is an instance field and is never reset. Once it is set, every
+                // later call on the same instance takes the single-event path. If the field is set
+                // but DatesTemp was never assigned in this call, the loop throws and the catch
+                // block returns null.
+                if (IsRepeateUnit)
+                {
+                    for(int i = 0;i < DatesTemp.Length;i++)
+                    {
+                        if (!string.IsNullOrEmpty(DatesTemp[i].ToString()))
+                        {
+                            CalendarMigration objMigration = new CalendarMigration(m_objDataRow);
+                            // Start and end are given the same parsed date, so each posted
+                            // occurrence has no duration. Empty pieces, such as the one after a
+                            // trailing ';', are skipped.
+                            objMigration.CreateNonRecurranceItem(Convert.ToDateTime(DatesTemp[i].ToString()), Convert.ToDateTime(DatesTemp[i].ToString()),obj_CalendarService,UserName);
+                        }
+                    }
+                    return null;
+                }
+
+                // The order of arguments matters. recuranceData is passed as DTSTART,
+                // recuranceDate as DTEND, and the always-null recuranceDateEnding1 fills the
+                // RecuranceData slot, which the callee overwrites anyway.
+                recuranceDate = CreateRucurData(recuranceData, recuranceDate, FREQueen, BYDAYry, recuranceDateEnding, recuranceDateEnding1, WKSTst, BYMONTHDAYhday, BYYEARDAYday, BYWEEKNObknumber, BYMONTHth, BYSETPOSpos, BYMINUTE, BYHOUR, COUNTount, RepeatInterval, IsAllDay);
+
+
+
+                return recuranceDate;
+
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GenerateRecurData() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GenerateRecurData() : " + ex.StackTrace);
+                return null;
+            }
+
+        }
+
+
+        /// <summary>
+        /// Method to create time part of recurrance calendar item
+        /// </summary>
+        /// <param name="TimeValue"></param>
+        /// <returns></returns>
+        private string CreateTimeValue(DateTime TimeValue)
+        {
+            // Assumes the date, time and AM/PM designator are the three space-separated pieces.
+            // Any other culture format fails the indexing and returns null.
+            try
+            {
+                string[] Timecomponentemp = TimeValue.ToString().Split(' ');
+
+                string Timecomponent = null;
+
+                string Timecomponenttemp = null;
+
+                string Timecomponent1 = Timecomponentemp[1];
+
+                string Timecomponent2 = Timecomponentemp[2];
+
+                string[] Timetemp = Timecomponent1.Split(':');
+
+                if (Timecomponent2 == "AM")
+                {
+                    Timecomponenttemp = Timetemp[0].ToString();
+
+                    if (Timecomponenttemp.Length == 1)
+                    {
+                        Timecomponenttemp = ("0" + Timecomponenttemp).Trim();
+                    }
+
+                    Timecomponent = (Timecomponenttemp + Timetemp[1].ToString() + Timetemp[2].ToString()).Trim();
+                }
+                else
+                {
+                    switch (Timetemp[0].ToString())
+                    {
+
+                        case "1":
+                            Timecomponenttemp = "13";
+                            break;
+
+                        case "2":
+                            Timecomponenttemp = "14";
+                            break;
+
+                        case "3":
+                            Timecomponenttemp = "15";
+                            break;
+
+                        case "4":
+                            Timecomponenttemp = "16";
+                            break;
+
+                        case "5":
+                            Timecomponenttemp = "17";
+                            break;
+
+                        case "6":
+                            Timecomponenttemp = "18";
+                            break;
+
+                        case "7":
+                            Timecomponenttemp = "19";
+                            break;
+
+                        case "8":
+                            Timecomponenttemp = "20";
+                            break;
+
+                        case "9":
+                            Timecomponenttemp = "21";
+                            break;
+
+                        case "10":
+                            Timecomponenttemp = "22";
+                            break;
+
+                        case "11":
+                            Timecomponenttemp = "23";
+                            break;
+                        // 12 PM is noon, so it stays at 12, while hours 1 to 11 PM add 12.
+                        case "12":
+                            Timecomponenttemp = "12";
+                            break;
+                    }
+
+                    Timecomponent = (Timecomponenttemp + Timetemp[1].ToString() + Timetemp[2].ToString() + "Z").Trim();
+
+                }
+
+
+                return Timecomponent;
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateTimeValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateTimeValue() : " + ex.StackTrace);
+
+                return null;
+            }
+
+        }
+
+
+        /// <summary>
+        /// Method to create untill time value of recuranc calendar item
+        /// </summary>
+        /// <param name="RecuranceDate"></param>
+        /// <returns></returns>
+        private string CreateUntillTimeValue(DateTime RecuranceDate)
+        {
+            try
+            {
+                string[] TimecomponentEnding = RecuranceDate.ToString().Split(' ');
+                string TimecomponentEnding2 = null;
+                string TimecomponentEnding1 = null;
+                string TimecomponentEnding3 = TimecomponentEnding[1];
+
+                string TimecomponentEnding4 = TimecomponentEnding[2];
+
+                string[] TimetempEnding = TimecomponentEnding3.Split(':');
+
+                if (TimecomponentEnding4 == "AM")
+                {
+                    TimecomponentEnding1 = TimetempEnding[0].ToString();
+                    if (TimecomponentEnding1.Length == 1)
+                    {
+                        TimecomponentEnding1 = ("0" + TimecomponentEnding1).Trim();
+                    }
+
+                    TimetempEnding[2] = "00Z";
+                    TimecomponentEnding2 = (TimecomponentEnding1 + TimetempEnding[1].ToString() + TimetempEnding[2].ToString()).Trim();
+                }
+                else
+                {
+                    switch (TimetempEnding[0].ToString())
+                    {
+
+                        case "1":
+                            TimecomponentEnding1 = "13";
+                            break;
+
+                        case "2":
+                            TimecomponentEnding1 = "14";
+                            break;
+
+                        case "3":
+                            TimecomponentEnding1 = "15";
+                            break;
+
+                        case "4":
+                            TimecomponentEnding1 = "16";
+                            break;
+
+                        case "5":
+                            TimecomponentEnding1 = "17";
+                            break;
+
+                        case "6":
+                            TimecomponentEnding1 = "18";
+                            break;
+
+                        case "7":
+                            TimecomponentEnding1 = "19";
+                            break;
+
+                        case "8":
+                            TimecomponentEnding1 = "20";
+                            break;
+
+                        case "9":
+                            TimecomponentEnding1 = "21";
+                            break;
+
+                        case "10":
+                            TimecomponentEnding1 = "22";
+                            break;
+
+                        case "11":
+                            TimecomponentEnding1 = "23";
+                            break;
+                        case "12":
+                            TimecomponentEnding1 = "12";
+                            break;
+                    }
+
+                    TimecomponentEnding2 = (TimecomponentEnding1 + TimetempEnding[1].ToString() + TimetempEnding[2].ToString() + "Z").Trim();
+
+                }
+                return TimecomponentEnding2;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateUntillTimeValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateUntillTimeValue() : " + ex.StackTrace);
+
+                return null;
+            }
+        }
+
+
+        /// <summary>
+        /// Method to get alternate weekly day
+        /// </summary>
+        /// <param name="Days"></param>
+        /// <returns></returns>
+        private string GetMPBDayValue(string[] Days)
+        {
+
+            try
+            {
+                string[] temp = null;
+                string BYDAy = null;
+                for (int i = 0; i < Days.Length; i++)
+                {
+                    // An entry with no '.' leaves temp with a single element, so temp[1] throws,
+                    // the catch logs it, and the whole result becomes null.
+                    temp = Days[i].Split('.');
+
+                    if (i == 0)
+                    {
+
+                        if (Days[i].Contains("5."))
+                            {
+                                BYDAy = "4" + CalculateWeeklyBDAy(temp[1]);
+                                BYDAy = BYDAy + "," + temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                            }
+                        else
+                        {
+                            BYDAy = temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                        }
+                    }
+                    else
+                    {
+                        if (Days[i].Contains("5."))
+                        {
+                            BYDAy = BYDAy + ",4" + CalculateWeeklyBDAy(temp[1]);
+                            BYDAy = BYDAy + "," + temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                        }
+                        else
+                        {
+                            BYDAy = BYDAy + "," + temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                        }
+                    }
+                }
+
+                return BYDAy;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetMPBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetMPBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+
+        }
+
+        /// <summary>
+        /// Method to get bday values in case of having multiple BDay values
+        /// </summary>
+        /// <param name="Days"></param>
+        /// <returns></returns>
+        private string GetWeeklyMultipleBDayValue(string[] Days)
+        {
+            try
+            {
+                string BYDAy = null;
+
+                for (int i = 0; i < Days.Length; i++)
+                {
+                    if (i == 0)
+                    {
+                        BYDAy = CalculateWeeklyBDAy(Days[i]);
+                    }
+                    else
+                    {
+                        BYDAy = BYDAy + "," + CalculateWeeklyBDAy(Days[i]);
+                    }
+                }
+
+                return BYDAy;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetWeeklyMultipleBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetWeeklyMultipleBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+
+        /// <summary>
+        /// method for calculating weekly BDAY in case od nsf ot google and vice versa
+        /// </summary>
+        /// <param name="String1"></param>
+        /// <returns></returns>
+        private string CalculateWeeklyBDAy(string String1)
+        {
+
+            string BYDAy = null;
+
+            try
+            {
+
+
+                if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
+                {
+                    switch (String1)
+                    {
+                        case "0": BYDAy = "SU";
+                            break;
+                        case "1": BYDAy = "MO";
+                            break;
+                        case "2": BYDAy = "TU";
+                            break;
+                        case "3": BYDAy = "WE";
+                            break;
+                        case "4": BYDAy = "TH";
+                            break;
+                        case "5": BYDAy = "FR";
+                            break;
+                        case "6": BYDAy = "SA";
+                            break;
+
+                    }
+
+
+                }
+                else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
+                {
+                    switch (String1)
+                    {
+                        case "1": BYDAy = "SU";
+                            break;
+                        case "2": BYDAy = "MO";
+                            break;
+                        case "3": BYDAy = "TU";
+                            break;
+                        case "4": BYDAy = "WE";
+                            break;
+                        case "5": BYDAy = "TH";
+                            break;
+                        case "6": BYDAy = "FR";
+                            break;
+                        case "7": BYDAy = "SA";
+                            break;
+                    }
+
+                }
+
+                return BYDAy;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CalculateWeeklyBDAy() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CalculateWeeklyBDAy() : " + ex.StackTrace);
+                return null;
+            }
+
+        }
+
+
+
+        /// <summary>
+        /// Method to get Multiple BDay values into string in case of nsf files to google apps migration
+        /// </summary>
+        /// <param name="Days"></param>
+        /// <returns></returns>
+        private string GetMultipleBDayValue(string[] Days)
+        {
+            try
+            {
+                string BYDAy = null;
+
+                for (int i = 0; i < Days.Length; i++)
+                {
+                    if (i == 0)
+                    {
+                        BYDAy = Days[i].ToString();
+                    }
+                    else
+                    {
+                        BYDAy = BYDAy + "," + Days[i].ToString();
+                    }
+                }
+
+                return BYDAy;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetMultipleBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetMultipleBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+
+        /// <summary>
+        /// Method to get date part of recurrance calendar item
+        /// </summary>
+        /// <param name="DTSTART"></param>
+        /// <param name="wordstemp"></param>
+        /// <returns></returns>
+        private static string CreateDateValue(string DTSTART, string[] wordstemp)
+        {
+            try
+            {
+                if (wordstemp[0].Length < 2)
+                {
+                    wordstemp[0] = "0" + wordstemp[0];
+                    DTSTART = wordstemp[2] + wordstemp[0];
+                }
+                else
+                {
+                    DTSTART = wordstemp[2] + wordstemp[0];
+                }
+
+                if (wordstemp[1].Length < 2)
+                {
+                    wordstemp[1] = "0" + wordstemp[1];
+                    DTSTART += wordstemp[1];
+                }
+                else
+                {
+                    DTSTART += wordstemp[1];
+                }
+
+                return DTSTART;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateDateValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateDateValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+
+
+        /// <summary>
+        /// Method to create recuranc data
+        /// </summary>
+        /// <param name="DTSTART"></param>
+        /// <param name="DTEND"></param>
+        /// <param name="FREQ"></param>
+        /// <param name="BYDAY"></param>
+        /// <param name="UNTIL"></param>
+        /// <param name="RecuranceData"></param>
+        /// <param name="WKST"></param>
+        /// <param name="BYMONTHDAY"></param>
+        /// <param name="BYYEARDAY"></param>
+        /// <param name="BYWEEKNO"></param>
+        /// <param name="BYMONTH"></param>
+        /// <param name="BYSETPOS"></param>
+        /// <param name="BYMINUTE"></param>
+        /// <param name="BYHOUR"></param>
+        /// <param name="COUNT"></param>
+        /// <param name="INTERVAL"></param>
+        /// <returns></returns>
+        private static string CreateRucurData(string DTSTART, string DTEND, string FREQ, string BYDAY, string UNTIL, string RecuranceData, string WKST, string BYMONTHDAY, string BYYEARDAY, string BYWEEKNO, string BYMONTH, string BYSETPOS, string BYMINUTE, string BYHOUR, string COUNT, string INTERVAL , bool IsAllDay)
+        {
+            try
+            {
+                if (!IsAllDay)
+                {
+                    RecuranceData = "DTSTART;VALUE=DATETIME:" + DTSTART + "\r\nDTEND;VALUE=DATETIME:" + DTEND + "\r\n";
+                }
+                else
+                {
+                    RecuranceData = "DTSTART;VALUE=DATE:" + DTSTART + "\r\nDTEND;VALUE=DATE:" + DTEND + "\r\n";
+                }
+
+                // With no FREQ, only the DTSTART and DTEND lines are returned, with no RRULE.
+                if (!string.IsNullOrEmpty(FREQ))
+                {
+                    
+                    RecuranceData = RecuranceData + "RRULE:FREQ=" + FREQ + ";";
+
+                    if (!string.IsNullOrEmpty(COUNT))
+                    {
+                        RecuranceData = RecuranceData + "COUNT=" + COUNT + ";";
+                    }
+
+                    if (!string.IsNullOrEmpty(INTERVAL))
+                    {
+                        RecuranceData = RecuranceData + "INTERVAL=" + INTERVAL + ";";
+
+                    }
+                    if (!string.IsNullOrEmpty(BYDAY))
+                    {
+                        RecuranceData = RecuranceData + "BYDAY=" + BYDAY + ";";
+
+                    }
+                    if (!string.IsNullOrEmpty(BYMONTH))
+                    {
+                        RecuranceData = RecuranceData + "BYMONTH=" + BYMONTH + ";";
+
+                    }
+                    if (!string.IsNullOrEmpty(BYMONTHDAY))
+                    {
+                        RecuranceData = RecuranceData + "BYMONTHDAY=" + BYMONTHDAY + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYYEARDAY))
+                    {
+                        RecuranceData = RecuranceData + "BYYEARDAY=" + BYYEARDAY + ";";
+
+                    }
+                    if (!string.IsNullOrEmpty(BYWEEKNO))
+                    {
+                        RecuranceData = RecuranceData + "BYWEEKNO=" + BYWEEKNO + ";";
+
+                    }
+                    if (!string.IsNullOrEmpty(BYSETPOS))
+                    {
+                        RecuranceData = RecuranceData + "BYSETPOS=" + BYSETPOS + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYMINUTE))
+                    {
+                        RecuranceData = RecuranceData + "BYMINUTE=" + BYMINUTE + ";";
+
+                    }
+                    if (!string.IsNullOrEmpty(BYHOUR))
+                    {
+                        RecuranceData = RecuranceData + "BYHOUR=" + BYHOUR + ";";
+
+                    }
+                    if (!string.IsNullOrEmpty(WKST))
+                    {
+                        RecuranceData = RecuranceData + "WKST=" + WKST + ";";
+
+                    }
+
+                    if (!string.IsNullOrEmpty(UNTIL))
+                    {
+                        RecuranceData = RecuranceData + "UNTIL=" + UNTIL + "\r\n";
+                    }
+                    else
+                    {
+                        // With no UNTIL, the trailing ';' is removed. For example,
+                        // "RRULE:FREQ=DAILY;INTERVAL=2;" becomes "RRULE:FREQ=DAILY;INTERVAL=2",
+                        // followed by CRLF and a space.
+                        RecuranceData = RecuranceData.Remove(RecuranceData.Length - 1, 1);
+                        RecuranceData = RecuranceData + "\r\n ";
+                    }
+
+                }
+
+                return RecuranceData;
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateRucurData() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateRucurData() : " + ex.StackTrace);
+                return null;
+            }
+
+
+        }
+
+
+
+        /// <summary>
+        /// Method to return single entry values for weekly recurranc calendar items
+        /// </summary>
+        /// <param name="BYDAY"></param>
+        /// <returns></returns>
+        private string GetSingleEntryBDayValue(string BYDAY)
+        {
+            try
+            {
+                string BYDAYemp = BYDAY;
+                string BYDAY1 = null;
+                switch (BYDAYemp)
+                {
+                    case "Sunday":
+                        BYDAY1 = "SU";
+                        break;
+
+                    case "Monday":
+                        BYDAY1 = "MO";
+
+                        break;
+
+                    case "Tuesday":
+                        BYDAY1 = "TU";
+
+                        break;
+
+                    case "Wednesday":
+                        BYDAY1 = "WE";
+
+                        break;
+
+                    case "Thursday":
+                        BYDAY1 = "TH";
+
+                        break;
+
+
+                    case "Friday":
+                        BYDAY1 = "FR";
+
+                        break;
+
+
+                    case "Saturday":
+                        BYDAY1 = "SA";
+
+                        break;
+
+
+                }
+
+                return BYDAY1;
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetSingleEntryBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetSingleEntryBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+
+        }
+
+
+        /// <summary>
+        /// Method to convert frequency word into short from
+        /// </summary>
+        /// <param name="FREQ"></param>
+        /// <returns></returns>
+        private string GetFrequecyValue(string FREQ)
+        {
+            try
+            {
+                string recuranceType = null;
+
+                switch (FREQ)
+                {
+                    case "D":
+                        recuranceType = "DAILY";
+                        break;
+
+                    case "W":
+                        recuranceType = "WEEKLY";
+                        break;
+
+                    case "MD":
+                        recuranceType = "MONTHLY";
+                        break;
+
+                    case "MP":
+                        recuranceType = "MONTHLY";
+
+                        break;
+
+                    case "M":
+                        recuranceType = "MONTHLY";
+
+                        break;
+
+                    case "Y":
+                        recuranceType = "YEARLY";
+
+                        break;
+                    case "YD":
+                        recuranceType = "YEARLY";
+
+                        break;
+                }
+                return recuranceType;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetFrequecyValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetFrequecyValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+
+        #endregion
+
+
+    }
+}
