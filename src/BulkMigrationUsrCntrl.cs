@@ -134,7 +134,9 @@ namespace LotusToCloud
             m_objInavalidDataTable.Columns.Add("Password", typeof(string));
             NSfGridView.CellFormatting += new DataGridViewCellFormattingEventHandler(this.NSfGridView_CellFormatting);
 
-            string domain = System.Configuration.ConfigurationManager.AppSettings["Releam"];
+            // Read from the .config file itself: Mono's RefreshSection does not reload the domain
+            // that the domain form saved in this run.
+            string domain = System.Configuration.ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath).AppSettings.Settings["Releam"]?.Value;
             if (domain == "")
             {
                 PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Missing Google Apps domain name. Plese reinstall the application.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
@@ -144,7 +146,7 @@ namespace LotusToCloud
             {
                 if (domain != "")
                 {
-                    string EncString = System.Configuration.ConfigurationManager.AppSettings["Releam"].ToString();
+                    string EncString = domain.ToString();
                     string domainname = Decrypt(EncString, true);
                     this.txtDomainName.Text = domainname;
                 }
@@ -441,7 +443,7 @@ namespace LotusToCloud
                         NSfGridView.Rows.Clear();
                         foreach (DataRow dr in m_objInavalidDataTable.Rows)
                         {
-                            this.NSfGridView.Rows.Add(dr[0].ToString(), dr[1].ToString(), "", "Invalid", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                            this.NSfGridView.Rows.Add(dr[0].ToString(), dr[1].ToString(), "", "Invalid", Image.FromFile(Path.Combine(Application.StartupPath, "Images", "Error.png")));
                         }
 
                         this.m_objInavalidDataTable.Rows.Clear();
@@ -785,7 +787,7 @@ namespace LotusToCloud
                         else
                         {
                             FileInfo fi = new FileInfo(SelFile);
-                            this.NSfGridView.Rows.Add(SelFile, System.IO.Path.GetFileNameWithoutExtension(SelFile), "", "", Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\Images\\Error.png"));
+                            this.NSfGridView.Rows.Add(SelFile, System.IO.Path.GetFileNameWithoutExtension(SelFile), "", "", Image.FromFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", "Error.png")));
                             selectedPST.Add(SelFile, System.IO.Path.GetFileNameWithoutExtension(SelFile));
                         }
 
@@ -808,7 +810,7 @@ namespace LotusToCloud
                         else
                         {
                             FileInfo fi = new FileInfo(SelFile);
-                            this.NSfGridView.Rows.Add(SelFile, System.IO.Path.GetFileNameWithoutExtension(SelFile), "", "", Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\Images\\Error.png"));
+                            this.NSfGridView.Rows.Add(SelFile, System.IO.Path.GetFileNameWithoutExtension(SelFile), "", "", Image.FromFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", "Error.png")));
                             selectedNSF.Add(SelFile, System.IO.Path.GetFileNameWithoutExtension(SelFile));
                         }
 
@@ -865,7 +867,7 @@ namespace LotusToCloud
                     else
                     {
                         FileInfo fi = new FileInfo(nsfItem);
-                        this.NSfGridView.Rows.Add(nsfItem, System.IO.Path.GetFileNameWithoutExtension(nsfItem), "", "", Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\Images\\Error.png"));
+                        this.NSfGridView.Rows.Add(nsfItem, System.IO.Path.GetFileNameWithoutExtension(nsfItem), "", "", Image.FromFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", "Error.png")));
                         selectedNSF.Add(nsfItem, System.IO.Path.GetFileNameWithoutExtension(nsfItem));
                     }
                 }
@@ -1345,7 +1347,7 @@ namespace LotusToCloud
                     return (PReply.Status == System.Net.NetworkInformation.IPStatus.Success);
 
                 }
-                catch (System.Net.NetworkInformation.PingException)
+                catch (Exception pingEx) when (pingEx is System.Net.NetworkInformation.PingException || pingEx is System.Net.Sockets.SocketException)
                 {
                     try
                     {

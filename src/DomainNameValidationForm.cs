@@ -139,7 +139,7 @@ namespace LotusToCloud
                     else
                         return pingreply.Status==IPStatus.Success;
                 }
-                catch (PingException ec1)
+                catch (Exception ec1) when (ec1 is PingException || ec1 is System.Net.Sockets.SocketException)
                 {
                     try
                     {
@@ -357,7 +357,7 @@ namespace LotusToCloud
                     encyDomainName = EncodePasswordWithKey(domainName, true);
 
                     //store the encrypted domain name in appSettings
-                    string _AppPathforobjectXml = Path.Combine(Application.StartupPath, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+                    string _AppPathforobjectXml = Path.Combine(Application.StartupPath, Application.ExecutablePath);
                     System.Configuration.Configuration objConfig = ConfigurationManager.OpenExeConfiguration(_AppPathforobjectXml);
                     objConfig.AppSettings.Settings.Add("Releam", encyDomainName);
                     objConfig.Save(ConfigurationSaveMode.Modified);

@@ -293,53 +293,7 @@ namespace LotusToCloud
                     // A name with no inner backslash is kept whole.
                     if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                     {
-                        FolderName = FolderName.TrimStart(new char[] { '\\' });
-                        FolderName = FolderName.TrimStart(new char[] { '\\' });
-                        if (FolderName.Contains("\\"))
-                        {
-                            FolderName = FolderName.Substring(FolderName.IndexOf('\\'));
-                        }
-                        FolderName = FolderName.TrimStart('\\');
-                        string[] str = FolderName.Split('\\');
-                        string DestFolderName = "";
-                        // Comparison is case-insensitive; any other first segment leaves
-                        // FolderName as it was after stripping.
-                        if (str[0].ToUpper() == "INBOX" || str[0].ToUpper() == "DRAFTS" || str[0].ToUpper() == "DELETED ITEMS" || str[0].ToUpper() == "SENT ITEMS")
-                        {
-                            switch (str[0].ToUpper())
-                            {
-                                case "INBOX":
-                                    str[0] = MessageClass.InboxFolderName;
-                                    break;
-                                case "DRAFTS":
-                                    str[0] = MessageClass.DraftFolderName;
-                                    break;
-                                case "DELETED ITEMS":
-                                    str[0] = MessageClass.DeletedItemFolderName;
-                                    break;
-                                case "SENT ITEMS":
-                                    str[0] = MessageClass.SentItemFolderName;
-                                    break;
-                                default:
-                                    break;
-                            }
-                            // Empty segments are dropped, so doubled backslashes collapse to one.
-                            foreach (string folder in str)
-                            {
-                                if (folder != "")
-                                {
-                                    if (DestFolderName == "")
-                                    {
-                                        DestFolderName = folder;
-                                    }
-                                    else
-                                    {
-                                        DestFolderName = DestFolderName + "\\" + folder;
-                                    }
-                                }
-                            }
-                            FolderName = DestFolderName;
-                        }
+                        FolderName = GetOutlookFolderName(FolderName);
                     }
 
                     // DRAFT is flagged only when the final name is exactly "Drafts" at parent
@@ -382,6 +336,64 @@ namespace LotusToCloud
 
             return IsParent;
 
+        }
+
+        /// <summary>
+        /// Maps an Outlook folder path to the label it gets in Google Apps (see CreateEmptyFolder).
+        /// </summary>
+        /// <param name="FolderName"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string GetOutlookFolderName(string FolderName)
+        {
+            FolderName = FolderName.TrimStart(new char[] { '\\' });
+            FolderName = FolderName.TrimStart(new char[] { '\\' });
+            if (FolderName.Contains("\\"))
+            {
+                FolderName = FolderName.Substring(FolderName.IndexOf('\\'));
+            }
+            FolderName = FolderName.TrimStart('\\');
+            string[] str = FolderName.Split('\\');
+            string DestFolderName = "";
+            // Comparison is case-insensitive; any other first segment leaves
+            // FolderName as it was after stripping.
+            if (str[0].ToUpper() == "INBOX" || str[0].ToUpper() == "DRAFTS" || str[0].ToUpper() == "DELETED ITEMS" || str[0].ToUpper() == "SENT ITEMS")
+            {
+                switch (str[0].ToUpper())
+                {
+                    case "INBOX":
+                        str[0] = MessageClass.InboxFolderName;
+                        break;
+                    case "DRAFTS":
+                        str[0] = MessageClass.DraftFolderName;
+                        break;
+                    case "DELETED ITEMS":
+                        str[0] = MessageClass.DeletedItemFolderName;
+                        break;
+                    case "SENT ITEMS":
+                        str[0] = MessageClass.SentItemFolderName;
+                        break;
+                    default:
+                        break;
+                }
+                // Empty segments are dropped, so doubled backslashes collapse to one.
+                foreach (string folder in str)
+                {
+                    if (folder != "")
+                    {
+                        if (DestFolderName == "")
+                        {
+                            DestFolderName = folder;
+                        }
+                        else
+                        {
+                            DestFolderName = DestFolderName + "\\" + folder;
+                        }
+                    }
+                }
+                FolderName = DestFolderName;
+            }
+            return FolderName;
         }
 
         /// <summary>

@@ -203,14 +203,14 @@ namespace LotusToCloud
 
             if (File.Exists(checkPath))
             {
-                string path = Application.StartupPath + "\\Images\\OutlookMainFormHeader.png";
+                string path = Path.Combine(Application.StartupPath, "Images", "OutlookMainFormHeader.png");
                 Image objImage = Image.FromFile(path);
                 picHeader.Image = objImage;
                 SetImage(picHeader);
             }
             else
             {
-                string path = Application.StartupPath + "\\Images\\LotusNotesMainFormHeader.png";
+                string path = Path.Combine(Application.StartupPath, "Images", "LotusNotesMainFormHeader.png");
                 Image objImage = Image.FromFile(path);
                 picHeader.Image = objImage;
                 SetImage(picHeader);

@@ -433,6 +433,7 @@ namespace LotusToCloud
 
         public static void objNsfToGoogle_GetCountEvent(string nsfFileName, string count)
         {
+            MailCnt = Convert.ToInt32(count);
             Application.DoEvents();
             updateMailsStatus(count, nsfFileName);
             Application.DoEvents();
