@@ -28,7 +28,7 @@ case "${1:-}" in
         export GOOGLEAPPS_STORE="$repo/stubs/store/TestStore"
         dotnet build LotusToCloud.sln -nologo
         $sudo env GOOGLEAPPS_STORE="$GOOGLEAPPS_STORE" bash stubs/web/setup.sh "$repo/src/App.config"
-        xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test LotusToCloud.sln --no-build -nologo
+        xvfb-run -a -s "-screen 0 1280x1024x24" mono tests/LotusToCloud.Tests/bin/Debug/net48/xunit.console.exe tests/LotusToCloud.Tests/bin/Debug/net48/LotusToCloud.Tests.dll
         ;;
     start)
         export GOOGLEAPPS_STORE="${GOOGLEAPPS_STORE:-$repo/stubs/store/GoogleAppsStore}"

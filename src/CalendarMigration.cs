@@ -251,10 +251,6 @@ namespace LotusToCloud
                         }
 
                         newEntry.Times.Add(eventTime);
-                        if (NsfToEml.objCalenderRow["AlarmSet"].ToString() == "1")
-                        {
-                            SetAlarm(newEntry);
-                        }
                         if (newEntry != null)
                         {
                             obj_CalendarService.Insert(postUri, newEntry);

@@ -89,6 +89,7 @@ namespace LotusToCloud
             try
             {
                 exportToCSV();
+                DeleteAllFolders();
                 m_objMainForm.m_bIsCompleted = true;
                 Close();
                 m_objMainForm.Enabled = true;

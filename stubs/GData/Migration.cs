@@ -136,7 +136,9 @@ namespace Google.GData.Apps.Migration
                 List<string> folders = item.Labels.Select(l => LabelFolder(mail, l.LabelName)).Distinct().ToList();
                 if (folders.Count == 0)
                 {
-                    folders.Add(Path.Combine(mail, "_nolabel"));
+                    // A mail without a label is kept under its first property (IS_INBOX, IS_SENT, ...).
+                    MailItemPropertyElement first = item.MailItemProperties.FirstOrDefault(p => p != null);
+                    folders.Add(Path.Combine(mail, first == null ? "_nolabel" : first.ToString()));
                 }
                 lock (Store.Sync)
                 {
