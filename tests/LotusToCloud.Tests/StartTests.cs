@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,6 +18,54 @@ namespace LotusToCloud.Tests
             Assert.Equal("Steps 1 and 2 : Source and mailboxes", TestSupport.Find<Label>(mainForm.cheatSheet, "lblTitle").Text);
             mainForm.m_bIsCompleted = true;
             mainForm.Close();
+        }
+
+        [Fact]
+        public void ActivateProductIsRefusedAndTheDemoVersionStays()
+        {
+            TestSupport.FreshStart();
+            MainForm mainForm = TestSupport.ShowMainForm();
+            using (Alerts alerts = new Alerts(DialogResult.OK))
+            {
+                alerts.OtherForm = keyForm =>
+                {
+                    TestSupport.All(keyForm).OfType<TextBox>().First().Text = "ABCD-EFGH-IJKL-MNOP";
+                    TestSupport.All(keyForm).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    return true;
+                };
+                TestSupport.Field<ToolStripMenuItem>(mainForm, "activateProductToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { "Activation failed : the licence server refused the product key." }, alerts.Texts);
+            }
+            Assert.False(PrinoVex.Gadgets.Util.IsFullVersion());
+            Assert.EndsWith(" - Demo Version", mainForm.Text);
+            mainForm.m_bIsCompleted = true;
+            mainForm.Close();
+        }
+
+        [Fact]
+        public void ClosingAsksFirstAndThenClearsTheRunsStateFiles()
+        {
+            TestSupport.FreshStart();
+            string[] stateFiles = new[] { "MaintainBulkData.lnf", "FilterData.lnf", "Migration.xml" }.Select(f => Path.Combine(Application.StartupPath, f)).ToArray();
+            foreach (string file in stateFiles)
+            {
+                File.WriteAllText(file, "");
+            }
+            MainForm mainForm = TestSupport.ShowMainForm();
+            using (Alerts alerts = new Alerts(DialogResult.No))
+            {
+                TestSupport.Field<ToolStripMenuItem>(mainForm, "exitToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { "Are you sure, you like to close this application ?" }, alerts.Texts);
+            }
+            Assert.False(mainForm.IsDisposed);
+            Assert.All(stateFiles, file => Assert.True(File.Exists(file)));
+
+            using (new Alerts(DialogResult.Yes))
+            {
+                mainForm.Close();
+            }
+            Assert.True(mainForm.IsDisposed);
+            Assert.All(stateFiles, file => Assert.False(File.Exists(file)));
         }
     }
 }

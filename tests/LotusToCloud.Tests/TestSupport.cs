@@ -144,7 +144,7 @@ namespace LotusToCloud.Tests
             {
                 config.AppSettings.Settings.Add("Releam", DomainNameValidationForm.EncodePasswordWithKey(domain, true));
             }
-            config.Save(ConfigurationSaveMode.Modified);
+            config.Save(ConfigurationSaveMode.Modified, true);
         }
 
         /// <summary>
@@ -158,6 +158,21 @@ namespace LotusToCloud.Tests
             return mainForm;
         }
 
+        /// <summary>
+        /// Every control inside the parent.
+        /// </summary>
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
@@ -167,6 +182,30 @@ namespace LotusToCloud.Tests
         {
             Find<Button>(parent, name).PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A private field of the program's object, such as a control's dialog.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Picks the files in an open file dialog that is showing, as a user types them.
+        /// </summary>
+        public static void PickFiles(FileDialog dialog, params string[] files)
+        {
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+            Field<Button>(dialog, "openSaveButton").PerformClick();
         }
     }
 }

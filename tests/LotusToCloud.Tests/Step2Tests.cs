@@ -1,0 +1,109 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+
+namespace LotusToCloud.Tests
+{
+    public class Step2Tests
+    {
+        private const string Domain = "step4.test";
+
+        /// <summary>
+        /// Step 1 with its option picked, then Next: Step 2 in the main window.
+        /// </summary>
+        internal static BulkMigrationUsrCntrl OpenStepTwo(MainForm mainForm)
+        {
+            TestSupport.Click(mainForm.pnlMainBody, "btnNext");
+            return (BulkMigrationUsrCntrl)mainForm.pnlMainBody.Controls[0];
+        }
+
+        internal static void AddFiles(BulkMigrationUsrCntrl step2, params string[] files)
+        {
+            using (Alerts alerts = new Alerts(DialogResult.OK))
+            {
+                alerts.OtherForm = form =>
+                {
+                    TestSupport.PickFiles(TestSupport.Field<OpenFileDialog>(step2, "openNsfFileDialog"), files);
+                    return true;
+                };
+                TestSupport.Click(step2, "AddNsf_btn");
+            }
+        }
+
+        internal static string[] CopyExample(string folder, params string[] users)
+        {
+            Directory.CreateDirectory(folder);
+            return users.Select(user =>
+            {
+                string path = Path.Combine(folder, user + ".nsf");
+                File.Copy(TestSupport.Data("mailbox.nsf"), path, true);
+                return path;
+            }).ToArray();
+        }
+
+        [Fact]
+        public void NextSignsEachRowInAndGoesToStepThree()
+        {
+            TestSupport.FreshStart();
+            TestSupport.Account("ann@" + Domain, "pw-ann");
+            TestSupport.Account("bob@" + Domain, "pw-bob");
+            TestSupport.SaveDomain(Domain);
+            MainForm mainForm = TestSupport.ShowMainForm();
+            BulkMigrationUsrCntrl step2 = OpenStepTwo(mainForm);
+            Assert.Equal(Domain, step2.txtDomainName.Text);
+            string[] files = CopyExample(Path.Combine(Path.GetTempPath(), "step2"), "ann", "bob");
+            AddFiles(step2, files);
+            Assert.Equal(new[] { "ann", "bob" }, step2.NSfGridView.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+
+            using (Alerts alerts = new Alerts(DialogResult.Yes))
+            {
+                TestSupport.Click(step2, "btn_Next");
+                Assert.Equal(new[] { "Please enter the Password in the table corresponding to each User Name." }, alerts.Texts);
+
+                step2.NSfGridView.Rows[0].Cells[2].Value = "pw-ann";
+                step2.NSfGridView.Rows[1].Cells[2].Value = "wrong";
+                TestSupport.Click(step2, "btn_Next");
+                Assert.Equal("There are some file(s) with invalid credential do you want to re-enter ?", alerts.Texts.Last());
+                DataGridViewRow invalid = step2.NSfGridView.Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new object[] { files[1], "bob", "", "Invalid" }, invalid.Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
+
+                invalid.Cells[2].Value = "pw-bob";
+                TestSupport.Click(step2, "btn_Next");
+            }
+
+            Assert.IsType<FilterUsrCntrl>(mainForm.pnlMainBody.Controls[0]);
+            XElement migration = XElement.Load(Path.Combine(Application.StartupPath, "Migration.xml"));
+            Assert.Equal(files, migration.Elements("NSF").Select(e => (string)e.Attribute("Path")));
+            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")));
+            mainForm.m_bIsCompleted = true;
+            mainForm.Close();
+        }
+
+        [Fact]
+        public void StepTwoComesBackWithItsFilesFromStepThreeAndStepOne()
+        {
+            TestSupport.FreshStart();
+            TestSupport.Account("cid@" + Domain, "pw-cid");
+            TestSupport.SaveDomain(Domain);
+            MainForm mainForm = TestSupport.ShowMainForm();
+            BulkMigrationUsrCntrl step2 = OpenStepTwo(mainForm);
+            string[] files = CopyExample(Path.Combine(Path.GetTempPath(), "step2back"), "cid");
+            AddFiles(step2, files);
+            step2.NSfGridView.Rows[0].Cells[2].Value = "pw-cid";
+            TestSupport.Click(step2, "btn_Next");
+
+            TestSupport.Click(mainForm.pnlMainBody, "btnPrevious");
+            step2 = (BulkMigrationUsrCntrl)mainForm.pnlMainBody.Controls[0];
+            Assert.Equal(new object[] { files[0], "cid" }, step2.NSfGridView.Rows[0].Cells.Cast<DataGridViewCell>().Take(2).Select(c => c.Value));
+            Assert.Equal(Domain, step2.txtDomainName.Text);
+
+            TestSupport.Click(step2, "btnPrevious");
+            step2 = OpenStepTwo(mainForm);
+            Assert.Equal(files[0], step2.NSfGridView.Rows[0].Cells[0].Value);
+            mainForm.m_bIsCompleted = true;
+            mainForm.Close();
+        }
+    }
+}
