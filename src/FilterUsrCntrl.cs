@@ -127,13 +127,15 @@ namespace LotusToCloud
         }
 
         /// <summary>
-        /// Asks the password of a PST file; the form's OK shows the status window.
+        /// Asks the password of a PST file; the form's OK shows the status window, which then
+        /// comes before the main window that the closed form hands back to.
         /// </summary>
         private void AskPstPassword(string p_strPstPath)
         {
             PasswordForm objPasswordForm = new PasswordForm();
             objPasswordForm.fileNameLbl.Text = p_strPstPath;
             objPasswordForm.ShowDialog();
+            m_objStatusReport.Activate();
         }
 
         #endregion

@@ -63,7 +63,7 @@ namespace LotusToCloud.Tests
 
             string[] counts = Migrate(pst, "outlook2023");
 
-            Assert.False(Directory.Exists(account) && Directory.EnumerateFiles(account, "*", SearchOption.AllDirectories).Any());
+            Assert.Empty(Directory.Exists(account) ? Directory.GetFiles(account, "*", SearchOption.AllDirectories) : new string[0]);
             Assert.Equal(new[] { "0", "0", "0", "0" }, counts);
             string newLog;
             using (FileStream stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,6 +19,29 @@ namespace LotusToCloud.Tests
             Assert.Equal("Steps 1 and 2 : Source and mailboxes", TestSupport.Find<Label>(mainForm.cheatSheet, "lblTitle").Text);
             mainForm.m_bIsCompleted = true;
             mainForm.Close();
+        }
+
+        [Fact]
+        public void TheOutlookMarkerGivesTheOutlookHeader()
+        {
+            TestSupport.FreshStart();
+            string marker = Path.Combine(Application.StartupPath, MessageClass.MigrationOption);
+            File.WriteAllText(marker, "");
+            try
+            {
+                MainForm mainForm = TestSupport.ShowMainForm();
+                mainForm.Width += 10;
+                using (Bitmap outlookHeader = new Bitmap(Path.Combine(Application.StartupPath, "Images", "OutlookMainFormHeader.png")))
+                {
+                    Assert.Equal(outlookHeader.GetPixel(0, 0), ((Bitmap)mainForm.picHeader.Image).GetPixel(0, 0));
+                }
+                mainForm.m_bIsCompleted = true;
+                mainForm.Close();
+            }
+            finally
+            {
+                File.Delete(marker);
+            }
         }
 
         [Fact]
