@@ -408,14 +408,15 @@ namespace LotusToCloud
 
                 if (Timecomponent2 == "AM")
                 {
-                    Timecomponenttemp = Timetemp[0].ToString();
+                    // 12 AM is midnight, hour 00.
+                    Timecomponenttemp = Timetemp[0].ToString() == "12" ? "00" : Timetemp[0].ToString();
 
                     if (Timecomponenttemp.Length == 1)
                     {
                         Timecomponenttemp = ("0" + Timecomponenttemp).Trim();
                     }
 
-                    Timecomponent = (Timecomponenttemp + Timetemp[1].ToString() + Timetemp[2].ToString()).Trim();
+                    Timecomponent = (Timecomponenttemp + Timetemp[1].ToString() + Timetemp[2].ToString() + "Z").Trim();
                 }
                 else
                 {
@@ -510,7 +511,7 @@ namespace LotusToCloud
 
                 if (TimecomponentEnding4 == "AM")
                 {
-                    TimecomponentEnding1 = TimetempEnding[0].ToString();
+                    TimecomponentEnding1 = TimetempEnding[0].ToString() == "12" ? "00" : TimetempEnding[0].ToString();
                     if (TimecomponentEnding1.Length == 1)
                     {
                         TimecomponentEnding1 = ("0" + TimecomponentEnding1).Trim();

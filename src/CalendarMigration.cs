@@ -188,11 +188,6 @@ namespace LotusToCloud
                         eventLocation.ValueString = m_objDataRow["Location"].ToString(); // No address for this location 
                         newEntry.Locations.Add(eventLocation);
                     }
-                    // Set a reminder for the event
-                    if (m_objDataRow["AlarmSet"].ToString() == "1")
-                    {
-                        SetAlarm(newEntry);
-                    }
 
                     // URI is Depend upon user Calendar
                     string postSchema = ("http://www.google.com/calendar/feeds/" + UserName + "/private/full").Trim();
@@ -251,6 +246,10 @@ namespace LotusToCloud
                         }
 
                         newEntry.Times.Add(eventTime);
+                        if (NsfToEml.objCalenderRow["AlarmSet"].ToString() == "1")
+                        {
+                            SetAlarm(newEntry);
+                        }
                         if (newEntry != null)
                         {
                             obj_CalendarService.Insert(postUri, newEntry);

@@ -83,14 +83,15 @@ namespace LotusToCloud
                     WriteSpeedToCsv(LabelName ?? folderName, Subject, newMailSize / 1024.0 / dSeconds, newMailSize);
                 }
                 File.Delete(NsfEmlPath);
+                // The handlers update the status window: one pool thread at a time.
                 lock (m_Object)
                 {
                     m_mailCount++;
                     m_iMailCnt = m_mailCount;
-                }
-                if (m_getCountHandler != null)
-                {
-                    m_getCountHandler(m_strMailBoxPath, m_iMailCnt.ToString());
+                    if (m_getCountHandler != null)
+                    {
+                        m_getCountHandler(m_strMailBoxPath, m_iMailCnt.ToString());
+                    }
                 }
             }
             catch (GDataRequestException ge)
@@ -121,14 +122,14 @@ namespace LotusToCloud
                     m_errorCount++;
                     cntErrorOccured = m_errorCount;
                     ObjectHolder.TotalUnmigratedMails++;
+                    if (m_getErrorCountHandler != null)
+                    {
+                        m_getErrorCountHandler(m_strMailBoxPath, cntErrorOccured.ToString());
+                    }
                 }
                 IsErrorEml = true;
                 ErrorEmlPath = Path.Combine(ObjectHolder.CurrentFilePath, Path.GetFileName(NsfEmlPath));
                 File.Move(NsfEmlPath, ErrorEmlPath);
-                if (m_getErrorCountHandler != null)
-                {
-                    m_getErrorCountHandler(m_strMailBoxPath, cntErrorOccured.ToString());
-                }
             }
             catch (Exception ex)
             {

@@ -290,7 +290,7 @@ namespace LotusToCloud
                     {
                         DateTime dtDateTime = DateTime.MinValue;
 
-                        if (FolderView.Name.ToLower() == "sent")
+                        if (FolderView.Name.ToLower() == "($sent)")
                         {
                             // GetItemValue returns an object array, and only its first element is
                             // used. A DBNull or empty first value leaves the date at MinValue
@@ -588,8 +588,11 @@ namespace LotusToCloud
                                                     m_objLogFile.Error("NsfReader class -> accessOtherFolders() :  FolderDoc :" + Ex.StackTrace);
                                                 }
                                             }
-                                            //Thread - WaitOne and Set Methods call
-                                            m_ResetEvent.WaitOne();
+                                            //Thread - WaitOne and Set Methods call, only when a mail was queued
+                                            if (AllDocumentIdLst.Count > 0)
+                                            {
+                                                m_ResetEvent.WaitOne();
+                                            }
                                         }
                                         catch (System.Exception Ex)
                                         {

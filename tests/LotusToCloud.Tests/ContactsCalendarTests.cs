@@ -110,8 +110,8 @@ namespace LotusToCloud.Tests
             XElement weekly = events["[QUARENOR]Weekly status"];
             Assert.Null(weekly.Element("when"));
             string[] rule = Lines(weekly);
-            Assert.StartsWith("DTSTART;VALUE=DATETIME:20240305T090000", rule[0]);
-            Assert.StartsWith("DTEND;VALUE=DATETIME:20240305T093000", rule[1]);
+            Assert.Equal("DTSTART;VALUE=DATETIME:20240305T090000Z", rule[0]);
+            Assert.Equal("DTEND;VALUE=DATETIME:20240305T093000Z", rule[1]);
             Assert.Equal("RRULE:FREQ=WEEKLY;INTERVAL=1;BYDAY=TU;UNTIL=20240326T090000Z", rule[2]);
             Assert.Equal(new[] { "0", "0", "4", "0" }, counts);
         }
@@ -121,6 +121,7 @@ namespace LotusToCloud.Tests
         {
             TestSupport.FreshStart();
             string account = TestSupport.Account(Account, Password);
+            // Afternoon times: CalendarCreater converts the hour to 24-hour form.
             string nsf = Mailbox(db =>
             {
                 Meetings(db).RemoveNodes();

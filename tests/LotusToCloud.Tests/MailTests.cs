@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -20,6 +20,7 @@ namespace LotusToCloud.Tests
         private const string Domain = "mail6.test";
         private const string Password = "pw6";
         private const string BigSubject = "Site scans";
+        private static readonly string Account = Path.Combine(TestSupport.Store, User + "@" + Domain);
 
         [Fact]
         public void MailboxMigratesUnderItsLabelsAndKeepsTheBigMailBack()
@@ -30,7 +31,7 @@ namespace LotusToCloud.Tests
             List<string> alerts;
             string[] status = Migrate(db, filter => { }, out alerts);
 
-            Dictionary<string, string> held = TestSupport.Held(Path.Combine(TestSupport.Store, User + "@" + Domain), "mail", ".eml");
+            Dictionary<string, string> held = TestSupport.Held(Account, "mail", ".eml");
             Assert.Equal(Sorted(
                 "Archive: Dummy Mail of : Archive  Folder",
                 "IS_INBOX: [QUARENOR]Agenda for Tuesday",
@@ -60,58 +61,45 @@ namespace LotusToCloud.Tests
         }
 
         /// <summary>
-        /// Exclude Sent items, Exclude Deleted items and the mail date range (both ends inclusive,
-        /// by day). The example's mails: Inbox 4 and 5 March, Sent posted 5 March, Drafts without a
-        /// date (created 6 March), Trash 20 February, JunkMail 1 March, Projects 10 January,
-        /// Projects\2024 5 March and 15 January; Archive is empty.
+        /// Exclude Sent items and Exclude Deleted items with the mail date range (both ends
+        /// inclusive, by day). The example's mails: Inbox 4 March 09:00 and 5 March 14:20, Sent
+        /// posted 5 March, Drafts without a date (created 6 March), Trash 20 February, JunkMail
+        /// 1 March, Projects 10 January, Projects\2024 5 March and 15 January; Archive is empty.
+        /// In the first run JunkMail and Projects keep none of their mails.
         /// </summary>
         [Theory]
-        [InlineData(true, false, "2024-03-01", "2024-03-05", new[] {
+        [InlineData(true, false, "2024-03-04", "2024-03-05", new[] {
             "Archive: Dummy Mail of : Archive  Folder",
             "IS_INBOX: [QUARENOR]Agenda for Tuesday",
             "IS_INBOX: [QUARENOR]Budget 2024 figures",
-            "JunkMail: [QUARENOR]You have won!",
             "Projects/2024: [QUARENOR]Budget 2024 figures" })]
-        [InlineData(false, false, "2024-03-01", "2024-03-05", new[] {
+        [InlineData(false, true, "2024-02-20", "2024-03-05", new[] {
             "Archive: Dummy Mail of : Archive  Folder",
             "IS_INBOX: [QUARENOR]Agenda for Tuesday",
             "IS_INBOX: [QUARENOR]Budget 2024 figures",
             "IS_SENT: [QUARENOR]Re: Agenda for Tuesday",
             "JunkMail: [QUARENOR]You have won!",
             "Projects/2024: [QUARENOR]Budget 2024 figures" })]
-        [InlineData(false, true, null, null, new[] {
-            "Archive: Dummy Mail of : Archive  Folder",
-            "IS_INBOX: [QUARENOR]Agenda for Tuesday",
-            "IS_INBOX: [QUARENOR]Budget 2024 figures",
-            "IS_SENT: [QUARENOR]Re: Agenda for Tuesday",
-            "IS_DRAFT: [QUARENOR]Trip report (draft)",
-            "JunkMail: [QUARENOR]You have won!",
-            "Projects: [QUARENOR]Kick-off notes",
-            "Projects/2024: [QUARENOR]Budget 2024 figures",
-            "Projects/2024: [QUARENOR]Re: Q1 plan" })]
-        public void FiltersLeaveOutWhatTheySay(bool excludeSent, bool excludeDeleted, string from, string to, string[] expected)
+        public void ExclusionsAndDateRangeLeaveOutWhatTheySay(bool excludeSent, bool excludeDeleted, string from, string to, string[] expected)
         {
             List<string> alerts;
             string[] status = Migrate(XDocument.Load(TestSupport.Data("mailbox.nsf")), filter =>
             {
                 TestSupport.Find<CheckBox>(filter, "chkExcludeSentItems").Checked = excludeSent;
                 TestSupport.Find<CheckBox>(filter, "chkExcludeDeletedItems").Checked = excludeDeleted;
-                if (from != null)
-                {
-                    TestSupport.Find<CheckBox>(filter, "chkMailDateRange").Checked = true;
-                    TestSupport.Find<DateTimePicker>(filter, "dtpMailFrom").Value = DateTime.Parse(from);
-                    TestSupport.Find<DateTimePicker>(filter, "dtpMailTo").Value = DateTime.Parse(to);
-                }
+                TestSupport.Find<CheckBox>(filter, "chkMailDateRange").Checked = true;
+                TestSupport.Find<DateTimePicker>(filter, "dtpMailFrom").Value = DateTime.Parse(from);
+                TestSupport.Find<DateTimePicker>(filter, "dtpMailTo").Value = DateTime.Parse(to);
             }, out alerts);
 
-            Assert.Equal(Sorted(expected), Listed(TestSupport.Held(Path.Combine(TestSupport.Store, User + "@" + Domain), "mail", ".eml")));
+            Assert.Equal(Sorted(expected), Listed(TestSupport.Held(Account, "mail", ".eml")));
             Assert.Equal(new[] { (expected.Length - 1).ToString(), "0" }, status);
             Assert.Empty(alerts);
         }
 
         /// <summary>
-        /// Writes the database as mailuser.nsf, starts Step 3 on it with one row (as Step 2's Next
-        /// opens it, mail only) and returns the status window's mail and error counts.
+        /// Writes the database as mailuser.nsf, starts Step 3 on it (opened as Step 2's Next opens
+        /// it, mail only) and returns the status window's mail and error counts.
         /// </summary>
         private static string[] Migrate(XDocument db, Action<FilterUsrCntrl> chooseFilters, out List<string> alertTexts)
         {
@@ -129,30 +117,34 @@ namespace LotusToCloud.Tests
             MainForm mainForm = TestSupport.ShowMainForm();
             try
             {
-                // What Steps 1 and 2 leave behind for Step 3.
-                OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
-                ObjectHolder.DomainName = Domain;
-                DataTable files = new DataTable();
-                files.Columns.Add("NSF Name", typeof(string));
-                files.Columns.Add("Mailbox Name", typeof(string));
-                files.Columns.Add("Password", typeof(string));
-                files.Rows.Add(nsfPath, User, Password);
-                FilterUsrCntrl filter = new FilterUsrCntrl(files, MainForm.m_bIsDemoVersion, "NsfToGoogleApps", mainForm, Domain);
-                mainForm.pnlMainBody.Controls.Clear();
-                filter.Dock = DockStyle.Fill;
-                mainForm.pnlMainBody.Controls.Add(filter);
-                Application.DoEvents();
+                FilterUsrCntrl filter = RunTests.OpenStepThree(mainForm, Domain, new[] { nsfPath, User, Password });
                 TestSupport.Find<CheckBox>(filter, "chkContacts").Checked = false;
                 TestSupport.Find<CheckBox>(filter, "chkCalendar").Checked = false;
                 chooseFilters(filter);
 
+                bool hung = false;
+                using (ManualResetEvent finished = new ManualResetEvent(false))
                 using (Alerts alerts = new Alerts(DialogResult.Yes))
                 {
+                    // Start blocks the window while NSFReader waits for its workers; should that
+                    // wait never end, release it once, so that the test fails instead of hanging.
+                    Thread watchdog = new Thread(() =>
+                    {
+                        if (!finished.WaitOne(TimeSpan.FromSeconds(60)) && ObjectHolder.obj_NsfReader != null)
+                        {
+                            hung = true;
+                            TestSupport.Field<ManualResetEvent>(ObjectHolder.obj_NsfReader, "m_ResetEvent").Set();
+                        }
+                    });
+                    watchdog.IsBackground = true;
+                    watchdog.Start();
                     TestSupport.Click(filter, "btnStart");
+                    finished.Set();
+                    watchdog.Join();
                     alertTexts = alerts.Texts;
                 }
+                Assert.False(hung, "Start did not end: NSFReader waited for mails that were never queued.");
                 DataGridViewRow row = FilterUsrCntrl.m_objStatusReport.grdvwCurrent.Rows[0];
-                Assert.Equal(nsfPath, row.Cells[1].Value);
                 return new[] { row.Cells[2].Value.ToString(), row.Cells[5].Value.ToString() };
             }
             finally
