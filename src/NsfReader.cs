@@ -47,8 +47,6 @@ namespace LotusToCloud
         public static int iRowCnt;
         public static int cnt;
         public static string form;
-        long TotalLength = 0;
-        bool IsBigSizeAttachment = false;
         Guid m_MailId;
         string UserName;
         string Password;
@@ -1495,6 +1493,9 @@ namespace LotusToCloud
         public void exportToEml(string Received, DateTime DeliveredDate, string form, string From, string SendTo, string CopyTo, string BlindCopyTo, string Subject, string Body, string bodyFormat, bool IsDeleted, ArrayList f_arrLstOfAttachments, string Empty, int DeliveryPriority, string FollowUpStatus, int ReturnReceiptStatus, DateTime PostedDate, DateTime FollowUpDate, DateTime FollowUpTime, string p_DestFoldPath, int p_Cnt, bool IsEncrypted, int m_Size)
         {
             int mailsize=m_Size;
+            // The sizes of this mail's attachments: several pool threads save mails at once.
+            long TotalLength = 0;
+            bool IsBigSizeAttachment = false;
             try
             {
                 string eMlPath = null;
@@ -1647,9 +1648,8 @@ namespace LotusToCloud
                         objChEmail.SaveEml(eMlPath);
                     }
                 }
-                // TotalLength and IsBigSizeAttachment are instance fields shared by all pool
-                // threads. They are reset after each mail, on both the success path and the
-                // failure path.
+                // TotalLength and IsBigSizeAttachment are reset after each mail, on both the
+                // success path and the failure path.
                 TotalLength = 0;
                 IsBigSizeAttachment = false;
                 // Each EML is handed on for upload as soon as it is saved, on the same pool

@@ -171,20 +171,7 @@ namespace LotusToCloud.Tests
             MainForm mainForm = TestSupport.ShowMainForm();
             try
             {
-                OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
-                FilterUsrCntrl.m_strOptionSelected = "NsfToGoogleApps";
-                ObjectHolder.DomainName = Domain;
-                BulkMigrationUsrCntrl.m_UserEmail = Account;
-                DataTable files = new DataTable();
-                files.Columns.Add("NSF Name", typeof(string));
-                files.Columns.Add("Mailbox Name", typeof(string));
-                files.Columns.Add("Password", typeof(string));
-                files.Rows.Add(nsfPath, User, Password);
-                FilterUsrCntrl filter = new FilterUsrCntrl(files, true, "NsfToGoogleApps", mainForm, Domain);
-                filter.Dock = DockStyle.Fill;
-                mainForm.pnlMainBody.Controls.Clear();
-                mainForm.pnlMainBody.Controls.Add(filter);
-                Application.DoEvents();
+                FilterUsrCntrl filter = TestSupport.StepThree(mainForm, "NsfToGoogleApps", Domain, new[] { nsfPath, User, Password });
                 foreach (string box in new[] { "chkMail", "chkContacts", "chkCalendar" })
                 {
                     TestSupport.Find<CheckBox>(filter, box).Checked = false;
@@ -205,8 +192,7 @@ namespace LotusToCloud.Tests
                 {
                     TestSupport.Click(filter, "btnStart");
                 }
-                DataGridViewRow row = FilterUsrCntrl.m_objStatusReport.grdvwCurrent.Rows[0];
-                return Enumerable.Range(2, 4).Select(i => Convert.ToString(row.Cells[i].Value)).ToArray();
+                return TestSupport.StatusCounts();
             }
             finally
             {

@@ -117,7 +117,7 @@ namespace LotusToCloud.Tests
             MainForm mainForm = TestSupport.ShowMainForm();
             try
             {
-                FilterUsrCntrl filter = RunTests.OpenStepThree(mainForm, Domain, new[] { nsfPath, User, Password });
+                FilterUsrCntrl filter = TestSupport.StepThree(mainForm, "NsfToGoogleApps", Domain, new[] { nsfPath, User, Password });
                 TestSupport.Find<CheckBox>(filter, "chkContacts").Checked = false;
                 TestSupport.Find<CheckBox>(filter, "chkCalendar").Checked = false;
                 chooseFilters(filter);
@@ -144,8 +144,8 @@ namespace LotusToCloud.Tests
                     alertTexts = alerts.Texts;
                 }
                 Assert.False(hung, "Start did not end: NSFReader waited for mails that were never queued.");
-                DataGridViewRow row = FilterUsrCntrl.m_objStatusReport.grdvwCurrent.Rows[0];
-                return new[] { row.Cells[2].Value.ToString(), row.Cells[5].Value.ToString() };
+                string[] counts = TestSupport.StatusCounts();
+                return new[] { counts[0], counts[3] };
             }
             finally
             {

@@ -84,20 +84,7 @@ namespace LotusToCloud.Tests
             MainForm mainForm = TestSupport.ShowMainForm();
             try
             {
-                OptionUsrControls.m_strOptionSelected = "OutlookToGoogleApps";
-                FilterUsrCntrl.m_strOptionSelected = "OutlookToGoogleApps";
-                ObjectHolder.DomainName = Domain;
-                BulkMigrationUsrCntrl.m_UserEmail = Account;
-                DataTable files = new DataTable();
-                files.Columns.Add("NSF Name", typeof(string));
-                files.Columns.Add("Mailbox Name", typeof(string));
-                files.Columns.Add("Password", typeof(string));
-                files.Rows.Add(pstPath, User, Password);
-                FilterUsrCntrl filter = new FilterUsrCntrl(files, true, "OutlookToGoogleApps", mainForm, Domain);
-                filter.Dock = DockStyle.Fill;
-                mainForm.pnlMainBody.Controls.Clear();
-                mainForm.pnlMainBody.Controls.Add(filter);
-                Application.DoEvents();
+                FilterUsrCntrl filter = TestSupport.StepThree(mainForm, "OutlookToGoogleApps", Domain, new[] { pstPath, User, Password });
                 List<string> asked = new List<string>();
                 using (Alerts alerts = new Alerts(DialogResult.Yes))
                 {
@@ -114,8 +101,7 @@ namespace LotusToCloud.Tests
                     TestSupport.Click(filter, "btnStart");
                 }
                 Assert.Equal(new[] { "Step 4 : Password" }, asked);
-                DataGridViewRow row = FilterUsrCntrl.m_objStatusReport.grdvwCurrent.Rows[0];
-                return Enumerable.Range(2, 4).Select(i => Convert.ToString(row.Cells[i].Value)).ToArray();
+                return TestSupport.StatusCounts();
             }
             finally
             {

@@ -11,27 +11,6 @@ namespace LotusToCloud.Tests
     {
         private const string Domain = "run5.test";
 
-        /// <summary>
-        /// Step 3 as Step 2's Next builds it, for the files (path, user, password) of Step 2.
-        /// </summary>
-        internal static FilterUsrCntrl OpenStepThree(MainForm mainForm, string domain, params string[][] files)
-        {
-            DataTable table = new DataTable();
-            table.Columns.Add("NSF Name", typeof(string));
-            table.Columns.Add("Mailbox Name", typeof(string));
-            table.Columns.Add("Password", typeof(string));
-            foreach (string[] file in files)
-            {
-                table.Rows.Add(file);
-            }
-            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
-            ObjectHolder.DomainName = domain;
-            FilterUsrCntrl step3 = new FilterUsrCntrl(table, true, "NsfToGoogleApps", mainForm, domain);
-            mainForm.pnlMainBody.Controls.Clear();
-            mainForm.pnlMainBody.Controls.Add(step3);
-            return step3;
-        }
-
         private static string[] Row(string user)
         {
             return new[] { Step2Tests.CopyExample(Path.Combine(Path.GetTempPath(), "run5"), user)[0], user, "pw-" + user };
@@ -43,7 +22,7 @@ namespace LotusToCloud.Tests
             TestSupport.FreshStart();
             string account = TestSupport.Account("dan@" + Domain, "pw-dan");
             MainForm mainForm = TestSupport.ShowMainForm();
-            FilterUsrCntrl step3 = OpenStepThree(mainForm, Domain, Row("dan"));
+            FilterUsrCntrl step3 = TestSupport.StepThree(mainForm, "NsfToGoogleApps", Domain, Row("dan"));
             TestSupport.Find<CheckBox>(step3, "chkContacts").Checked = false;
             TestSupport.Find<CheckBox>(step3, "chkCalendar").Checked = false;
             TestSupport.Find<CheckBox>(step3, "chkExcludeDeletedItems").Checked = true;
@@ -85,7 +64,7 @@ namespace LotusToCloud.Tests
             TestSupport.FreshStart();
             TestSupport.Account("eve@" + Domain, "pw-eve");
             MainForm mainForm = TestSupport.ShowMainForm();
-            FilterUsrCntrl step3 = OpenStepThree(mainForm, Domain, new[] { TestSupport.Data("damaged.nsf"), "eve", "pw-eve" });
+            FilterUsrCntrl step3 = TestSupport.StepThree(mainForm, "NsfToGoogleApps", Domain, new[] { TestSupport.Data("damaged.nsf"), "eve", "pw-eve" });
             using (Alerts alerts = new Alerts(DialogResult.Yes))
             {
                 TestSupport.Click(step3, "btnStart");
@@ -101,7 +80,7 @@ namespace LotusToCloud.Tests
             TestSupport.Account("fay@" + Domain, "pw-fay");
             string account = TestSupport.Account("gus@" + Domain, "pw-gus");
             MainForm mainForm = TestSupport.ShowMainForm();
-            FilterUsrCntrl step3 = OpenStepThree(mainForm, Domain, new[] { TestSupport.Data("damaged.nsf"), "fay", "pw-fay" }, Row("gus"));
+            FilterUsrCntrl step3 = TestSupport.StepThree(mainForm, "NsfToGoogleApps", Domain, new[] { TestSupport.Data("damaged.nsf"), "fay", "pw-fay" }, Row("gus"));
             using (Alerts alerts = new Alerts(DialogResult.Yes))
             {
                 TestSupport.Click(step3, "btnStart");

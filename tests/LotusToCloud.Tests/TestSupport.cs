@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -171,6 +172,41 @@ namespace LotusToCloud.Tests
                     yield return inner;
                 }
             }
+        }
+
+        /// <summary>
+        /// Step 3 as Step 2's Next opens it, for the files (path, user, password) that Step 2
+        /// signed in, with the option of Step 1.
+        /// </summary>
+        public static FilterUsrCntrl StepThree(MainForm mainForm, string option, string domain, params string[][] files)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("NSF Name", typeof(string));
+            table.Columns.Add("Mailbox Name", typeof(string));
+            table.Columns.Add("Password", typeof(string));
+            foreach (string[] file in files)
+            {
+                table.Rows.Add(file);
+            }
+            OptionUsrControls.m_strOptionSelected = option;
+            FilterUsrCntrl.m_strOptionSelected = option;
+            ObjectHolder.DomainName = domain;
+            BulkMigrationUsrCntrl.m_UserEmail = files.Last()[1] + "@" + domain;
+            FilterUsrCntrl step3 = new FilterUsrCntrl(table, true, option, mainForm, domain);
+            step3.Dock = DockStyle.Fill;
+            mainForm.pnlMainBody.Controls.Clear();
+            mainForm.pnlMainBody.Controls.Add(step3);
+            Application.DoEvents();
+            return step3;
+        }
+
+        /// <summary>
+        /// The status window's mails, contacts, calendar entries and errors of the first file.
+        /// </summary>
+        public static string[] StatusCounts()
+        {
+            DataGridViewRow row = FilterUsrCntrl.m_objStatusReport.grdvwCurrent.Rows[0];
+            return Enumerable.Range(2, 4).Select(i => Convert.ToString(row.Cells[i].Value)).ToArray();
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
