@@ -72,10 +72,11 @@ if ! grep -Eq '^[[:space:]]*127\.0\.0\.1([[:space:]]+[^[:space:]#]+)*[[:space:]]
     echo "127.0.0.1 www.google.com" >> /etc/hosts
 fi
 
-# 2. certificate, made once
+# 2. certificate, made once; its own subject, so that Mono does not take a certificate that an
+#    earlier clone made for its issuer
 if [[ ! -s "$crt" || ! -s "$key" ]]; then
     openssl req -x509 -newkey rsa:2048 -sha256 -nodes -days 3650 \
-        -keyout "$key" -out "$crt" -subj "/CN=www.google.com" \
+        -keyout "$key" -out "$crt" -subj "/CN=www.google.com/OU=stand-in $(date +%s%N)" \
         -addext "subjectAltName=DNS:www.google.com" \
         -addext "basicConstraints=critical,CA:TRUE" \
         -addext "keyUsage=critical,digitalSignature,keyEncipherment,keyCertSign" \
