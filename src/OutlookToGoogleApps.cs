@@ -73,7 +73,6 @@ namespace LotusToCloud
         /// <summary>StartupPath\&lt;pst name&gt;_Attach: attachments and contact photos, deleted at the end.</summary>
         private string m_strAttachmentPath;
         private int m_iAttachCnt;
-        private int m_iMailCnt;
         private int m_iContactCnt;
         private int m_iCalendarCnt;
 
@@ -100,7 +99,7 @@ namespace LotusToCloud
             RDOSession objSession = null;
             try
             {
-                m_iMailCnt = 0;
+                NsfToEml.MailCnt = 0;
                 m_iContactCnt = 0;
                 m_iCalendarCnt = 0;
                 m_iAttachCnt = 0;
@@ -129,7 +128,6 @@ namespace LotusToCloud
                 ObjectHolder.obj_NsfReader = new NSFReader();
                 m_objNsfToGoogle = new EmlToGoogleApps();
                 m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(NsfToEml.objNsfToGoogle_GetCountEvent);
-                m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(objNsfToGoogle_GetCountEvent);
                 m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(NsfToEml.objNsfToGoogle_GetErrorCountEvent);
                 NsfToEml.m_objNsfToGoogle = m_objNsfToGoogle;
 
@@ -172,7 +170,7 @@ namespace LotusToCloud
                 // One summary row per file, as for an .nsf file.
                 if (ObjectHolder.obj_FilterUsrCntrl != null && ObjectHolder.obj_FilterUsrCntrl.CountTable != null)
                 {
-                    ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(new object[] { Path.GetFileName(p_strSourcePstPath), m_iMailCnt.ToString(), m_iContactCnt.ToString(), m_iCalendarCnt.ToString() });
+                    ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(new object[] { Path.GetFileName(p_strSourcePstPath), NsfToEml.MailCnt.ToString(), m_iContactCnt.ToString(), m_iCalendarCnt.ToString() });
                 }
                 RemoveTemporaryFolders();
             }
@@ -539,26 +537,6 @@ namespace LotusToCloud
                 m_objLogFile.Error("OutlookToGoogleApps class -> FormatAddress() : " + ex.Message);
                 m_objLogFile.Error("OutlookToGoogleApps class -> FormatAddress() : " + ex.StackTrace);
                 return "";
-            }
-        }
-
-        /// <summary>
-        /// Counts the mails EmlToGoogleApps reports as migrated for this file.
-        /// </summary>
-        private void objNsfToGoogle_GetCountEvent(string nsfFileName, string count)
-        {
-            try
-            {
-                int iCount;
-                if (int.TryParse(count, out iCount))
-                {
-                    m_iMailCnt = iCount;
-                }
-            }
-            catch (Exception ex)
-            {
-                m_objLogFile.Error("OutlookToGoogleApps class -> objNsfToGoogle_GetCountEvent() : " + ex.Message);
-                m_objLogFile.Error("OutlookToGoogleApps class -> objNsfToGoogle_GetCountEvent() : " + ex.StackTrace);
             }
         }
 
