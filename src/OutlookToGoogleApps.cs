@@ -610,25 +610,13 @@ namespace LotusToCloud
         private DataTable CreateContactTable()
         {
             DataTable objTable = new DataTable();
-            try
-            {
-                string[] arrColumns = { "FirstName", "MiddleInitial", "LastName", "MailAddress",
-                    "MiscPhone1", "MiscLabel1", "MiscPhone2", "MiscLabel2", "MiscPhone3", "MiscLabel3",
-                    "CompanyName", "Comment", "PersPager", "CellPhoneNumber", "dspCellPhone", "primaryPhoneNumber",
-                    "dspPager", "PhoneNumber_6", "OfficePhoneNumber", "dspPhone", "OfficeFAXPhoneNumber", "dspFax",
-                    "OfficeCity", "OfficeCountry", "OfficeZip", "OfficeState", "OfficeStreetAddress",
-                    "phone_1", "PhoneNumber", "HomeFaxPhoneNumber", "City", "Country", "Zip", "State", "StreetAddress",
-                    "OtherCity", "OtherCountry", "OtherZip", "OtherState", "OtherStreetAddress", "ContactImage" };
-                foreach (string strColumn in arrColumns)
-                {
-                    objTable.Columns.Add(strColumn, typeof(string)).DefaultValue = "";
-                }
-            }
-            catch (Exception ex)
-            {
-                m_objLogFile.Error("OutlookToGoogleApps class -> CreateContactTable() : " + ex.Message);
-                m_objLogFile.Error("OutlookToGoogleApps class -> CreateContactTable() : " + ex.StackTrace);
-            }
+            AddColumns(objTable, typeof(string), "", "FirstName", "MiddleInitial", "LastName", "MailAddress",
+                "MiscPhone1", "MiscLabel1", "MiscPhone2", "MiscLabel2", "MiscPhone3", "MiscLabel3",
+                "CompanyName", "Comment", "PersPager", "CellPhoneNumber", "dspCellPhone", "primaryPhoneNumber",
+                "dspPager", "PhoneNumber_6", "OfficePhoneNumber", "dspPhone", "OfficeFAXPhoneNumber", "dspFax",
+                "OfficeCity", "OfficeCountry", "OfficeZip", "OfficeState", "OfficeStreetAddress",
+                "phone_1", "PhoneNumber", "HomeFaxPhoneNumber", "City", "Country", "Zip", "State", "StreetAddress",
+                "OtherCity", "OtherCountry", "OtherZip", "OtherState", "OtherStreetAddress", "ContactImage");
             return objTable;
         }
 
@@ -748,23 +736,11 @@ namespace LotusToCloud
         private DataTable CreateGroupTable()
         {
             DataTable objTable = new DataTable();
-            try
-            {
-                string[] arrColumns = { "Folder_Name", "Folder_Path", "AvailableForDirSync", "Categories", "Comment",
-                    "DisplayName", "DocumentAccess", "dspAdmin", "dspCategory", "dspDesc", "dspMembers", "dspOwners",
-                    "dspSync", "Form", "GroupTitle", "GroupType", "ISNEWDOC", "ListDescription", "ListName", "ListAdmin",
-                    "Members", "MNOTE", "SavedUpdate", "Type", "Empty" };
-                objTable.Columns.Add("Parent_Id", typeof(int)).DefaultValue = 0;
-                foreach (string strColumn in arrColumns)
-                {
-                    objTable.Columns.Add(strColumn, typeof(string)).DefaultValue = "";
-                }
-            }
-            catch (Exception ex)
-            {
-                m_objLogFile.Error("OutlookToGoogleApps class -> CreateGroupTable() : " + ex.Message);
-                m_objLogFile.Error("OutlookToGoogleApps class -> CreateGroupTable() : " + ex.StackTrace);
-            }
+            AddColumns(objTable, typeof(int), 0, "Parent_Id");
+            AddColumns(objTable, typeof(string), "", "Folder_Name", "Folder_Path", "AvailableForDirSync", "Categories", "Comment",
+                "DisplayName", "DocumentAccess", "dspAdmin", "dspCategory", "dspDesc", "dspMembers", "dspOwners",
+                "dspSync", "Form", "GroupTitle", "GroupType", "ISNEWDOC", "ListDescription", "ListName", "ListAdmin",
+                "Members", "MNOTE", "SavedUpdate", "Type", "Empty");
             return objTable;
         }
 
@@ -889,28 +865,12 @@ namespace LotusToCloud
         private DataTable CreateCalendarTable()
         {
             DataTable objTable = new DataTable();
-            try
-            {
-                string[] arrTextColumns = { "Subject", "Body", "OrgConfidential", "Location", "AppointmentType",
-                    "AlarmSet", "AlarmSendTo", "Repeats", "RepeatHow", "RepeatForUnit", "RepeatUnit", "RepeatInterval",
-                    "RepeatAdjust", "RepeateDateCollection" };
-                string[] arrDateColumns = { "StartDate", "EndDate", "STARTDATETIME", "EndDateTime", "StartTime", "EndTime",
-                    "RepeatStartDate", "RepeatUntil", "RepeatInstEndDateTime", "RepeatDates" };
-                foreach (string strColumn in arrTextColumns)
-                {
-                    objTable.Columns.Add(strColumn, typeof(string)).DefaultValue = "";
-                }
-                foreach (string strColumn in arrDateColumns)
-                {
-                    objTable.Columns.Add(strColumn, typeof(DateTime)).DefaultValue = DateTime.MinValue;
-                }
-                objTable.Columns.Add("AlarmOffset", typeof(int)).DefaultValue = 0;
-            }
-            catch (Exception ex)
-            {
-                m_objLogFile.Error("OutlookToGoogleApps class -> CreateCalendarTable() : " + ex.Message);
-                m_objLogFile.Error("OutlookToGoogleApps class -> CreateCalendarTable() : " + ex.StackTrace);
-            }
+            AddColumns(objTable, typeof(string), "", "Subject", "Body", "OrgConfidential", "Location", "AppointmentType",
+                "AlarmSet", "AlarmSendTo", "Repeats", "RepeatHow", "RepeatForUnit", "RepeatUnit", "RepeatInterval",
+                "RepeatAdjust", "RepeateDateCollection");
+            AddColumns(objTable, typeof(DateTime), DateTime.MinValue, "StartDate", "EndDate", "STARTDATETIME", "EndDateTime",
+                "StartTime", "EndTime", "RepeatStartDate", "RepeatUntil", "RepeatInstEndDateTime", "RepeatDates");
+            AddColumns(objTable, typeof(int), 0, "AlarmOffset");
             return objTable;
         }
 
@@ -1112,6 +1072,17 @@ namespace LotusToCloud
         #endregion Calendar
 
         #region Helpers
+
+        /// <summary>
+        /// Adds columns of one type, each with the default value.
+        /// </summary>
+        private static void AddColumns(DataTable p_objTable, Type p_objType, object p_objDefault, params string[] p_arrColumns)
+        {
+            foreach (string strColumn in p_arrColumns)
+            {
+                p_objTable.Columns.Add(strColumn, p_objType).DefaultValue = p_objDefault;
+            }
+        }
 
         /// <summary>
         /// Adds one to the file's error count (the mail upload's counter) and shows it.
