@@ -36,9 +36,9 @@ namespace LotusToCloud
         /// <summary>
         /// Creates the group in the feed of UserName@DomainName, then adds each member found among
         /// googleContacts (contact to title, as NsfToEml.GetGoogleContacts builds it) to the group
-        /// and saves that contact. When googleContacts is null the account's contacts are fetched
-        /// with UserName and Password. Every exception is logged and swallowed; a member that is
-        /// not found is logged and skipped.
+        /// and saves that contact (googleContacts is null when the account's contacts could not be
+        /// read: then no member is found). Every exception is logged and swallowed; a member that
+        /// is not found is logged and skipped.
         /// </summary>
         public void ProcessContactGroupMigration(string UserName, string Password, Dictionary<Contact, string> googleContacts, ContactsService obj_ContactService)
         {
@@ -76,7 +76,7 @@ namespace LotusToCloud
                 }
                 if (googleContacts == null)
                 {
-                    googleContacts = GetContacts(UserName, Password);
+                    googleContacts = new Dictionary<Contact, string>();
                 }
                 foreach (string member in members.Split(';'))
                 {
@@ -138,33 +138,19 @@ namespace LotusToCloud
 
         /// <summary>
         /// The contacts whose title is the member's name, compared case-insensitively and trimmed.
-        /// A Notes name such as "CN=Ann Lee/O=Acme" is also tried as "Ann Lee". When no title
-        /// matches, a contact that has the member as one of its e-mail addresses is taken.
+        /// A Notes name such as "CN=Ann Lee/O=Acme" is also tried as "Ann Lee", as ContactMigration
+        /// titles its contacts.
         /// </summary>
         private static List<Contact> FindMember(string memberName, Dictionary<Contact, string> googleContacts)
         {
             List<Contact> found = new List<Contact>();
-            string shortName = RemoveCNValue(memberName);
+            string shortName = ContactMigration.RemoveCNValue(memberName).Trim();
             foreach (KeyValuePair<Contact, string> pair in googleContacts)
             {
                 string title = (pair.Value ?? "").Trim();
                 if (String.Equals(title, memberName, StringComparison.OrdinalIgnoreCase) || String.Equals(title, shortName, StringComparison.OrdinalIgnoreCase))
                 {
                     found.Add(pair.Key);
-                }
-            }
-            if (found.Count == 0)
-            {
-                foreach (KeyValuePair<Contact, string> pair in googleContacts)
-                {
-                    foreach (EMail mail in pair.Key.ContactEntry.Emails)
-                    {
-                        if (String.Equals((mail.Address ?? "").Trim(), memberName, StringComparison.OrdinalIgnoreCase))
-                        {
-                            found.Add(pair.Key);
-                            break;
-                        }
-                    }
                 }
             }
             return found;
@@ -189,38 +175,6 @@ namespace LotusToCloud
             service.Update(contact.ContactEntry);
         }
 
-        /// <summary>
-        /// All contacts of the account with their titles, as NsfToEml.GetGoogleContacts gives them.
-        /// </summary>
-        private static Dictionary<Contact, string> GetContacts(string UserName, string Password)
-        {
-            Dictionary<Contact, string> contacts = new Dictionary<Contact, string>();
-            RequestSettings settings = new RequestSettings("", UserName, Password);
-            settings.AutoPaging = true;
-            ContactsRequest request = new ContactsRequest(settings);
-            foreach (Contact contact in request.GetContacts().Entries)
-            {
-                contacts.Add(contact, contact.Title);
-            }
-            return contacts;
-        }
-
-        /// <summary>
-        /// Strips the Notes markup from a name: "CN=Ann Lee/O=Acme" gives "Ann Lee"; a name without
-        /// it is returned trimmed. A demo prefix before "CN=" stays, as it does on the contact title.
-        /// </summary>
-        private static string RemoveCNValue(string name)
-        {
-            if (name.Contains("CN="))
-            {
-                name = name.Replace("CN=", "");
-            }
-            if (name.Contains("/O=") || name.Contains("/OU="))
-            {
-                name = name.Split('/')[0];
-            }
-            return name.Trim();
-        }
         #endregion
     }
 }

@@ -958,7 +958,7 @@ namespace LotusToCloud
         /// NoInlining keeps this method as its own frame in logged stack traces.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string RemoveCNValue(string ContactName)
+        internal static string RemoveCNValue(string ContactName)
         {
             try
             {

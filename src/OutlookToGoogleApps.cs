@@ -757,13 +757,12 @@ namespace LotusToCloud
                 for (int i = 1; i <= objEntries.Count; i++)
                 {
                     RDOAddressEntry objEntry = objEntries.Item(i);
-                    // ContactGroupMigrataion finds a member by contact title, else by e-mail
-                    // address. The address is surer; in the demo version the contact titles carry
-                    // the prefix, so the prefixed name is given, as for a Notes group.
-                    string strMember = string.IsNullOrEmpty(objEntry.Address) ? objEntry.Name : objEntry.Address;
+                    // ContactGroupMigrataion finds a member by contact title: the name, with the
+                    // prefix the contact titles carry in the demo version.
+                    string strMember = string.IsNullOrEmpty(objEntry.Name) ? objEntry.Address : objEntry.Name;
                     if (MainForm.m_bIsDemoVersion)
                     {
-                        strMember = "[QUARENOR]" + (string.IsNullOrEmpty(objEntry.Name) ? objEntry.Address : objEntry.Name);
+                        strMember = "[QUARENOR]" + strMember;
                     }
                     if (string.IsNullOrEmpty(strMember))
                     {
