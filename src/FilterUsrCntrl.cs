@@ -146,7 +146,7 @@ namespace LotusToCloud
         {
             try
             {
-                m_SharedCheck = chkSharedContacts.Visible && chkSharedContacts.Checked;
+                m_SharedCheck = chkSharedContacts.Checked;
                 BulkNSFManager objBulkNSFManager = new BulkNSFManager();
                 ExportFilterOptions objExportFilter = new ExportFilterOptions();
                 objBulkNSFManager.AssignVaueToFilter(objExportFilter);
