@@ -743,7 +743,7 @@ namespace LotusToCloud
                         || objGridViewRw.Cells[1].Value.ToString().Contains("^") || objGridViewRw.Cells[1].Value.ToString().Contains("/") || objGridViewRw.Cells[1].Value.ToString().Contains("\\")
                         || objGridViewRw.Cells[1].Value.ToString().Contains("`") || objGridViewRw.Cells[1].Value.ToString().Contains("~") || objGridViewRw.Cells[1].Value.ToString().Contains(",")
                         || objGridViewRw.Cells[1].Value.ToString().Contains(".") || objGridViewRw.Cells[1].Value.ToString().Contains("[") || objGridViewRw.Cells[1].Value.ToString().Contains("]")
-                        || objGridViewRw.Cells[1].Value.ToString().Contains("{") || objGridViewRw.Cells[1].Value.ToString().Contains("}") || NSfGridView.CurrentCell.Value.ToString().Contains(";"))
+                        || objGridViewRw.Cells[1].Value.ToString().Contains("{") || objGridViewRw.Cells[1].Value.ToString().Contains("}") || objGridViewRw.Cells[1].Value.ToString().Contains(";"))
                     {
                         IsValidChar = true;
                     }

@@ -128,8 +128,8 @@ namespace LotusToCloud
                     }
                 }
                 IsErrorEml = true;
-                ErrorEmlPath = Path.Combine(ObjectHolder.CurrentFilePath, Path.GetFileName(NsfEmlPath));
-                File.Move(NsfEmlPath, ErrorEmlPath);
+                string strErrorEmlPath = Path.Combine(ObjectHolder.CurrentFilePath, Path.GetFileName(NsfEmlPath));
+                File.Move(NsfEmlPath, strErrorEmlPath);
             }
             catch (Exception ex)
             {

@@ -102,6 +102,16 @@ namespace LotusToCloud.Tests
             TestSupport.Click(step2, "btnPrevious");
             step2 = OpenStepTwo(mainForm);
             Assert.Equal(files[0], step2.NSfGridView.Rows[0].Cells[0].Value);
+
+            // A restored row's Validity cell is empty; Next while it is the current cell still goes on.
+            step2.NSfGridView.Rows[0].Cells[2].Value = "pw-cid";
+            step2.NSfGridView.CurrentCell = step2.NSfGridView.Rows[0].Cells[3];
+            using (Alerts alerts = new Alerts(DialogResult.Yes))
+            {
+                TestSupport.Click(step2, "btn_Next");
+                Assert.Empty(alerts.Texts);
+            }
+            Assert.IsType<FilterUsrCntrl>(mainForm.pnlMainBody.Controls[0]);
             mainForm.m_bIsCompleted = true;
             mainForm.Close();
         }
