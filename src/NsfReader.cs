@@ -1648,10 +1648,6 @@ namespace LotusToCloud
                         objChEmail.SaveEml(eMlPath);
                     }
                 }
-                // TotalLength and IsBigSizeAttachment are reset after each mail, on both the
-                // success path and the failure path.
-                TotalLength = 0;
-                IsBigSizeAttachment = false;
                 // Each EML is handed on for upload as soon as it is saved, on the same pool
                 // thread. If SaveEml or an earlier step throws, this call is skipped and the mail
                 // is only logged.
@@ -1661,8 +1657,6 @@ namespace LotusToCloud
             {
                 m_objLogFile.Error("NsfReader class -> exportToEml() : " + Ex.Message);
                 m_objLogFile.Error("NsfReader class -> exportToEml() : " + Ex.StackTrace);
-                TotalLength = 0;
-                IsBigSizeAttachment = false;
             }
         }
 
