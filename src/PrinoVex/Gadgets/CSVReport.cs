@@ -14,43 +14,58 @@ namespace PrinoVex.Gadgets
         {
             string strvalue = null;
             // The file is opened with append set to false, so an existing report is overwritten.
-            // The writer is closed only on success, so an exception leaves the file open.
-            StreamWriter sw = new StreamWriter(strFilePath, false);
-            int iColCount = dtable.Columns.Count;
-            for (int i = 0; i < iColCount; i++)
+            // The writer is closed whether or not the rows are written.
+            using (StreamWriter sw = new StreamWriter(strFilePath, false))
             {
-                sw.Write(dtable.Columns[i]);
-                if (i < iColCount - 1)
-                {
-                    sw.Write(",");
-                }
-            }
-            sw.Write(sw.NewLine);
-            // Now write all the rows.
-            foreach (DataRow dr in dtable.Rows)
-            {
+                int iColCount = dtable.Columns.Count;
                 for (int i = 0; i < iColCount; i++)
                 {
-                    // A DBNull value is written as an empty field, and the comma separator is
-                    // still written.
-                    if (!Convert.IsDBNull(dr[i]))
-                    {
-                        strvalue = dr[i].ToString();
-                        // Decodes only these three escapes, "%2F", "%25" and "%5C". Values are not
-                        // quoted, so a comma or line break inside a value shifts the columns.
-                        strvalue = strvalue.Replace("%2F", "/");
-                        strvalue = strvalue.Replace("%25", "%");
-                        strvalue = strvalue.Replace("%5C", "\\");
-                        sw.Write(strvalue);
-                    }
+                    sw.Write(dtable.Columns[i]);
                     if (i < iColCount - 1)
                     {
                         sw.Write(",");
                     }
                 }
                 sw.Write(sw.NewLine);
+                // Now write all the rows.
+                foreach (DataRow dr in dtable.Rows)
+                {
+                    for (int i = 0; i < iColCount; i++)
+                    {
+                        // A DBNull value is written as an empty field, and the comma separator is
+                        // still written.
+                        if (!Convert.IsDBNull(dr[i]))
+                        {
+                            strvalue = dr[i].ToString();
+                            // Decodes only these three escapes, "%2F", "%5C" and "%25", the last
+                            // one last, so that a decoded '%' is not read as part of an escape.
+                            strvalue = strvalue.Replace("%2F", "/");
+                            strvalue = strvalue.Replace("%5C", "\\");
+                            strvalue = strvalue.Replace("%25", "%");
+                            sw.Write(ToCsvField(strvalue));
+                        }
+                        if (i < iColCount - 1)
+                        {
+                            sw.Write(",");
+                        }
+                    }
+                    sw.Write(sw.NewLine);
+                }
+                sw.Close();
             }
-            sw.Close();
+        }
+
+        /// <summary>
+        /// A value as one CSV field: a value holding a comma, a quote or a line break is put in
+        /// quotes, with each quote doubled.
+        /// </summary>
+        internal static string ToCsvField(string strValue)
+        {
+            if (strValue == null || strValue.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return strValue;
+            }
+            return "\"" + strValue.Replace("\"", "\"\"") + "\"";
         }
     }
 }
