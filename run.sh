@@ -20,8 +20,6 @@ install_missing() {
 }
 
 export MONO_IOMAP=all
-# The calendar code reads dates in the US form (month/day/year, AM/PM).
-export LANG=en_US.UTF-8
 install_missing
 case "${1:-}" in
     test)

@@ -3,6 +3,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
@@ -70,6 +71,12 @@ namespace LotusToCloud
         /// Member variable of the class
         /// </summary>
         public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("CalendarCreater class");
+
+        /// <summary>
+        /// The month/day/year and AM/PM form the date and time pieces below are cut from,
+        /// whatever the system's culture.
+        /// </summary>
+        private static readonly CultureInfo m_objUSCulture = CultureInfo.GetCultureInfo("en-US");
 
 
         #endregion
@@ -166,10 +173,9 @@ namespace LotusToCloud
 
                 object IsForever = objDataRow["RepeatHow"];
 
-                // Splitting ToString() on spaces and then on '/' assumes a month/day/year short
-                // date followed by a time. This holds only under a culture such as en-US. Under
-                // any other format the pieces land in the wrong places.
-                wordstemp = RepeatStartDate.ToString().Split(' ');
+                // Splitting ToString() on spaces and then on '/' takes a month/day/year short
+                // date followed by a time, so the dates are written in the en-US form.
+                wordstemp = RepeatStartDate.ToString(m_objUSCulture).Split(' ');
 
                 string[] wordstemp1 = wordstemp[0].Split('/');
 
@@ -194,7 +200,7 @@ namespace LotusToCloud
                 if (RepeatForDate != DateTime.MinValue)
                 {
                     wordstempEnding = null;
-                    wordstempEnding = RepeatForDate.ToString().Split(' ');
+                    wordstempEnding = RepeatForDate.ToString(m_objUSCulture).Split(' ');
 
                     string[] wordstemp2 = wordstempEnding[0].Split('/');
 
@@ -208,7 +214,7 @@ namespace LotusToCloud
                 else if (RepeatInstEndDateTime != DateTime.MinValue)
                 {
                     wordstempEnding = null;
-                    wordstempEnding = RepeatInstEndDateTime.ToString().Split(' ');
+                    wordstempEnding = RepeatInstEndDateTime.ToString(m_objUSCulture).Split(' ');
 
 
                     string[] wordstemp2 = wordstempEnding[0].Split('/');
@@ -222,7 +228,7 @@ namespace LotusToCloud
                 else
                 {
                     wordstempEnding = null;
-                    wordstempEnding = RepeatUntill.ToString().Split(' ');
+                    wordstempEnding = RepeatUntill.ToString(m_objUSCulture).Split(' ');
 
 
                     string[] wordstemp2 = wordstempEnding[0].Split('/');
@@ -390,11 +396,11 @@ namespace LotusToCloud
         /// <returns></returns>
         private string CreateTimeValue(DateTime TimeValue)
         {
-            // Assumes the date, time and AM/PM designator are the three space-separated pieces.
-            // Any other culture format fails the indexing and returns null.
+            // The date, time and AM/PM designator of the en-US form are the three space-separated
+            // pieces.
             try
             {
-                string[] Timecomponentemp = TimeValue.ToString().Split(' ');
+                string[] Timecomponentemp = TimeValue.ToString(m_objUSCulture).Split(' ');
 
                 string Timecomponent = null;
 
@@ -500,7 +506,7 @@ namespace LotusToCloud
         {
             try
             {
-                string[] TimecomponentEnding = RecuranceDate.ToString().Split(' ');
+                string[] TimecomponentEnding = RecuranceDate.ToString(m_objUSCulture).Split(' ');
                 string TimecomponentEnding2 = null;
                 string TimecomponentEnding1 = null;
                 string TimecomponentEnding3 = TimecomponentEnding[1];

@@ -273,14 +273,10 @@ namespace LotusToCloud
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    string time;
                     DateTime dtEnd = (DateTime)m_objDataRow["EndDateTime"];
-                    // Splits the default string form of the date into date, time and AM/PM parts.
-                    // For example, "3/5/2012 4:30:00 PM" yields "4:30:00PM", which is then joined
-                    // to the date part of EndDate. This depends on the current culture's date
-                    // format having exactly these three space-separated parts.
-                    time = dtEnd.ToString().Split(' ')[1].ToString() + dtEnd.ToString().Split(' ')[2].ToString();
-                    EndDate = Convert.ToDateTime(EndDate.ToString().Split(' ')[0].ToString() + " " + time);
+                    // The time of day of the entry's end on the date of EndDate. For example,
+                    // 3/5/2012 4:30 PM as the end and 3/7/2012 as EndDate give 3/7/2012 4:30 PM.
+                    EndDate = EndDate.Date + dtEnd.TimeOfDay;
                     StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                     EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
                     
@@ -362,9 +358,7 @@ namespace LotusToCloud
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
                     DateTime dtEnd = OutlookToGoogleApps.m_DateTime;
-                    string time;
-                    time = dtEnd.ToString().Split(' ')[1].ToString() + dtEnd.ToString().Split(' ')[2].ToString();
-                    EndDate = Convert.ToDateTime(EndDate.ToString().Split(' ')[0].ToString() + " " + time);
+                    EndDate = EndDate.Date + dtEnd.TimeOfDay;
                     StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                     EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
 

@@ -27,8 +27,7 @@ namespace LotusToCloud
         /// </summary>
         private DataRow m_objDataRow;
         /// <summary>
-        /// Receives the name after RemoveCNValue has run. The contact title is set before that call
-        /// and keeps the name as it was built.
+        /// Receives the name after RemoveCNValue has run, as the contact title does.
         /// </summary>
         string ContactVal;
         /// <summary>
@@ -100,8 +99,9 @@ namespace LotusToCloud
                     ContactName = ContactName + " " + m_objDataRow["LastName"].ToString();
                 }
 
-                // The title is never left empty. With no name parts it is a single space. The
-                // photo step later matches contacts against this exact title text.
+                // Strips CN=/O=/OU= markup before the name becomes the title.
+                ContactName = RemoveCNValue(ContactName);
+                // The title is never left empty. With no name parts it is a single space.
                 if (!String.IsNullOrEmpty(ContactName))
                 {
                     contact.Title.Text = ContactName;
@@ -110,9 +110,6 @@ namespace LotusToCloud
                 {
                     contact.Title.Text = " ";
                 }
-                // Strips CN=/O=/OU= markup for ContactVal only. contact.Title was already assigned
-                // above and is not changed here.
-                ContactName = RemoveCNValue(ContactName);
                 ContactVal = ContactName;
                 #endregion
 
@@ -492,14 +489,13 @@ namespace LotusToCloud
                 #region company
                 Organization organization;
                 // A company is added only when CompanyName has non-space text. It becomes the
-                // primary work organization, and its Title field holds the literal text
-                // "CompanyName".
+                // primary work organization, and its Title field holds the job title.
                 if (!String.IsNullOrEmpty(m_objDataRow["CompanyName"].ToString()) && m_objDataRow["CompanyName"].ToString().Trim() != "")
                 {
                     organization = new Organization();
                     organization.Name = m_objDataRow["CompanyName"].ToString();
                     organization.Primary = true;
-                    organization.Title = "CompanyName";
+                    organization.Title = m_objDataRow["JobTitle"].ToString();
                     organization.Rel = ContactsRelationships.IsWork;
                     contact.Organizations.Add(organization);
                 }
@@ -881,15 +877,16 @@ namespace LotusToCloud
 
 
                 Uri feedUri = null;
+                ContactEntry insertedContact = null;
 
                 // An insert failure is logged here and does not stop the method. The photo step
-                // below still runs and may find an existing contact with the same title.
+                // below then has no entry to set the photo on.
                 try
                 {
                     // The feed URI is built from the domain-qualified UserName, so the contact
                     // goes into that user's account.
                     feedUri = new Uri(ContactsQuery.CreateContactsUri(UserName));
-                    service.Insert(feedUri, contact);
+                    insertedContact = service.Insert(feedUri, contact);
                 }
 
                 catch (Exception createdEntry)
@@ -897,15 +894,11 @@ namespace LotusToCloud
                     m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : createdEntry :" + createdEntry.Message);
                     m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : " + createdEntry.StackTrace);
                 }
-                              
-                // The title that was sent, not the stripped ContactVal. It is the key the photo
-                // step uses to find the uploaded entry again.
-                string contactName = contact.Title.Text;
 
                 #region Image
                 // The photo step runs only when ContactImage has non-space text. The value is used
                 // as a file path.
-                if (!String.IsNullOrEmpty(m_objDataRow["ContactImage"].ToString()) && m_objDataRow["ContactImage"].ToString().Trim() != "")
+                if (insertedContact != null && !String.IsNullOrEmpty(m_objDataRow["ContactImage"].ToString()) && m_objDataRow["ContactImage"].ToString().Trim() != "")
                 {
                     // The request is authenticated with UserName and Password, separately from the
                     // service passed in by the caller.
@@ -919,12 +912,12 @@ namespace LotusToCloud
 
                     FileStream fileStream = null;
 
-                    // Matching is by title, compared case-insensitively. Every entry with that
-                    // title gets the photo, including older contacts of the same name. If none
-                    // match, no photo is set and nothing is logged.
+                    // Matching is by the id of the entry inserted above, so other contacts of the
+                    // same name keep their own photos. If none match, no photo is set and nothing
+                    // is logged.
                     foreach (Google.Contacts.Contact entry1 in f1.Entries)
                     {
-                        if (entry1.Title.ToUpper() == contactName.ToUpper())
+                        if (entry1.ContactEntry.Id.AbsoluteUri == insertedContact.Id.AbsoluteUri)
                         {
                             try
                             {
@@ -937,6 +930,10 @@ namespace LotusToCloud
                             }
                             catch (Exception exException)
                             {
+                                if (fileStream != null)
+                                {
+                                    fileStream.Close();
+                                }
                                 m_objLogFile.Error("Error in Image: " + exException.Message);
                             }
 

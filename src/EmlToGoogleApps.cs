@@ -196,7 +196,7 @@ namespace LotusToCloud
             {
                 sw = new StreamWriter(logPath, true);
             }
-            sw.WriteLine(m_FolderName + "," + m_MailSubject + "," + m_Kbps.ToString() + "," + m_MailSize);
+            sw.WriteLine(CSVReport.ToCsvField(m_FolderName) + "," + CSVReport.ToCsvField(m_MailSubject) + "," + CSVReport.ToCsvField(m_Kbps.ToString()) + "," + m_MailSize);
             sw.Close();
         }
 
@@ -242,8 +242,8 @@ namespace LotusToCloud
                 }
 
                 // DateTime.Now gives local time formatted with the current culture.
-                tw.WriteLine(UserName + "," + m_strMailBoxPath + "," + DateTime.Now.ToString()
-                      + "," + FolderName + "," + Subject + "," + sizeInBytes.ToString() + "," + reason);
+                tw.WriteLine(CSVReport.ToCsvField(UserName) + "," + CSVReport.ToCsvField(m_strMailBoxPath) + "," + DateTime.Now.ToString()
+                      + "," + CSVReport.ToCsvField(FolderName) + "," + CSVReport.ToCsvField(Subject) + "," + sizeInBytes.ToString() + "," + CSVReport.ToCsvField(reason));
                 tw.Flush();
                 tw.Close();
             }

@@ -1,5 +1,6 @@
 using System.Net;
 using System;
+using System.Configuration;
 
 
 using System.IO;
@@ -17,7 +18,9 @@ namespace LotusToCloud
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://docs.google.com/feeds/default/private/full");
                 // Timeout is in milliseconds; 170000000 ms is roughly 47 hours.
                 request.Timeout = 170000000;
-                request.Credentials = new NetworkCredential("user@mail.example", "<password>", "mail.example");
+                // The account is read from the program's .config (DocsUserName, DocsPassword,
+                // DocsDomain), not kept in the code.
+                request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["DocsUserName"], ConfigurationManager.AppSettings["DocsPassword"], ConfigurationManager.AppSettings["DocsDomain"]);
 
                 // Sends the request as a single POST with the GData-Version 3.0 header that the
                 // documents feed expects.
@@ -25,26 +28,29 @@ namespace LotusToCloud
                 request.Method = "POST";
                 request.Headers.Add("GData-Version","3.0");
 
-                FileStream fileIn = new FileStream("E:\\url.txt", FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
-                request.ContentLength = fileIn.Length;
-                // With SendChunked set to true the body goes out in chunks and the ContentLength
-                // set above is not used for framing.
-                request.SendChunked = true;
-
-                Stream post = request.GetRequestStream();
-
-                WriteInputStreamToRequest(fileIn, post);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-                post.Close();
-                fileIn.Close();
-
-                if (response == null)
+                using (FileStream fileIn = new FileStream("E:\\url.txt", FileMode.Open, FileAccess.Read,FileShare.ReadWrite))
                 {
-                    MessageBox.Show("No response");
-                }
-                StreamReader reader = new StreamReader(response.GetResponseStream());
+                    request.ContentLength = fileIn.Length;
+                    // With SendChunked set to true the body goes out in chunks and the ContentLength
+                    // set above is not used for framing.
+                    request.SendChunked = true;
 
+                    // Closing the request stream sends the last chunk, so it is closed before the
+                    // response is read.
+                    using (Stream post = request.GetRequestStream())
+                    {
+                        WriteInputStreamToRequest(fileIn, post);
+                    }
+                }
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    if (response == null)
+                    {
+                        MessageBox.Show("No response");
+                    }
+                    // Disposing the response closes the stream the reader holds.
+                    StreamReader reader = new StreamReader(response.GetResponseStream());
+                }
             }
             catch (Exception ex)
             {

@@ -612,7 +612,7 @@ namespace LotusToCloud
             DataTable objTable = new DataTable();
             AddColumns(objTable, typeof(string), "", "FirstName", "MiddleInitial", "LastName", "MailAddress",
                 "MiscPhone1", "MiscLabel1", "MiscPhone2", "MiscLabel2", "MiscPhone3", "MiscLabel3",
-                "CompanyName", "Comment", "PersPager", "CellPhoneNumber", "dspCellPhone", "primaryPhoneNumber",
+                "CompanyName", "JobTitle", "Comment", "PersPager", "CellPhoneNumber", "dspCellPhone", "primaryPhoneNumber",
                 "dspPager", "PhoneNumber_6", "OfficePhoneNumber", "dspPhone", "OfficeFAXPhoneNumber", "dspFax",
                 "OfficeCity", "OfficeCountry", "OfficeZip", "OfficeState", "OfficeStreetAddress",
                 "phone_1", "PhoneNumber", "HomeFaxPhoneNumber", "City", "Country", "Zip", "State", "StreetAddress",
@@ -650,6 +650,7 @@ namespace LotusToCloud
                 objRow["MiscPhone3"] = p_objContact.OtherTelephoneNumber ?? "";
                 objRow["MiscLabel3"] = "OTHERPHONE";
                 objRow["CompanyName"] = p_objContact.CompanyName ?? "";
+                objRow["JobTitle"] = p_objContact.JobTitle ?? "";
                 objRow["Comment"] = p_objContact.Body ?? "";
                 objRow["PersPager"] = p_objContact.PagerNumber ?? "";
                 objRow["CellPhoneNumber"] = p_objContact.MobileTelephoneNumber ?? "";

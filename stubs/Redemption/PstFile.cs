@@ -23,7 +23,7 @@ namespace Redemption
 
         private static readonly Dictionary<string, FieldKind> m_ContactFields = Fields(
             "FirstName", FieldKind.Text, "MiddleName", FieldKind.Text, "LastName", FieldKind.Text, "FullName", FieldKind.Text,
-            "CompanyName", FieldKind.Text, "Email1Address", FieldKind.Text, "Email2Address", FieldKind.Text,
+            "CompanyName", FieldKind.Text, "JobTitle", FieldKind.Text, "Email1Address", FieldKind.Text, "Email2Address", FieldKind.Text,
             "Email3Address", FieldKind.Text, "BusinessTelephoneNumber", FieldKind.Text, "HomeTelephoneNumber", FieldKind.Text,
             "MobileTelephoneNumber", FieldKind.Text, "PagerNumber", FieldKind.Text, "BusinessFaxNumber", FieldKind.Text,
             "HomeFaxNumber", FieldKind.Text, "OtherTelephoneNumber", FieldKind.Text, "PrimaryTelephoneNumber", FieldKind.Text,

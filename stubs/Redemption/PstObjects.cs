@@ -177,6 +177,7 @@ namespace Redemption
         }
 
         public string CompanyName { get { return Text("CompanyName"); } }
+        public string JobTitle { get { return Text("JobTitle"); } }
         public string Email1Address { get { return Text("Email1Address"); } }
         public string Email2Address { get { return Text("Email2Address"); } }
         public string Email3Address { get { return Text("Email3Address"); } }

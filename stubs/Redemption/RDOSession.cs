@@ -54,7 +54,7 @@
 //              (RDOMail.Recipients, Type 1, 2, 3; name or address may be left out).
 // <contact>    RDOContactItem. Also the text properties FirstName, MiddleName, LastName,
 //              FullName (default: first, middle and last name joined with spaces), CompanyName,
-//              Email1Address, Email2Address, Email3Address, BusinessTelephoneNumber,
+//              JobTitle, Email1Address, Email2Address, Email3Address, BusinessTelephoneNumber,
 //              HomeTelephoneNumber, MobileTelephoneNumber, PagerNumber, BusinessFaxNumber,
 //              HomeFaxNumber, OtherTelephoneNumber, PrimaryTelephoneNumber, and for each of
 //              Business, Home and Other: <kind>AddressStreet, <kind>AddressCity,
@@ -192,6 +192,7 @@ namespace Redemption
         string LastName { get; }
         string FullName { get; }
         string CompanyName { get; }
+        string JobTitle { get; }
         string Email1Address { get; }
         string Email2Address { get; }
         string Email3Address { get; }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Google.GData.Contacts;
 using Xunit;
 
 namespace LotusToCloud.Tests
@@ -38,6 +39,7 @@ namespace LotusToCloud.Tests
             Assert.Equal(new[] { "Stockholm,Sweden,111 22,Stockholm,Storgatan 1", "Solna,Sweden,171 45,Stockholm,Björkvägen 5" },
                 anna.Elements("postalAddress").Select(a => a.Value));
             Assert.Equal("Acme Ltd", (string)anna.Element("organization").Element("orgName"));
+            Assert.Equal("Project manager", (string)anna.Element("organization").Element("orgTitle"));
             Assert.Equal(Attachment("916", "photo.png"), File.ReadAllBytes(Path.Combine(account, "contacts", (string)anna.Element("photo").Attribute("file"))));
             Assert.Equal("carl.diaz@example.com", (string)contacts[1].Element("email").Attribute("address"));
             Assert.Null(contacts[1].Element("photo"));
@@ -46,6 +48,26 @@ namespace LotusToCloud.Tests
             Assert.Equal(new[] { "0001 [QUARENOR]Anna Berg", "0002 [QUARENOR]Carl Diaz" }, File.ReadAllLines(Path.Combine(account, "groups", "0001.members")));
             // Mails, contacts (the two and the group), calendar, errors.
             Assert.Equal(new[] { "0", "3", "0", "0" }, counts);
+        }
+
+        [Fact]
+        public void APhotoGoesOnlyOnTheContactMadeFromItsRow()
+        {
+            TestSupport.FreshStart();
+            string account = TestSupport.Account(Account, Password);
+            // A contact of the same name that the account holds already.
+            ContactsService service = new ContactsService("");
+            service.setUserCredentials(Account, Password);
+            ContactEntry earlier = new ContactEntry();
+            earlier.Title.Text = "[QUARENOR]Anna Berg";
+            service.Insert(new Uri(ContactsQuery.CreateContactsUri(Account)), earlier);
+
+            Migrate(Mailbox(db => { }), "chkContacts");
+
+            List<XElement> annas = Stored(account, "contacts").Where(c => (string)c.Element("title") == "[QUARENOR]Anna Berg").ToList();
+            Assert.Equal(2, annas.Count);
+            Assert.Null(annas[0].Element("photo"));
+            Assert.NotNull(annas[1].Element("photo"));
         }
 
         [Fact]
@@ -121,7 +143,7 @@ namespace LotusToCloud.Tests
         {
             TestSupport.FreshStart();
             string account = TestSupport.Account(Account, Password);
-            // Afternoon times: CalendarCreater converts the hour to 24-hour form.
+            // Afternoon and midnight times: CalendarCreater converts the hour to 24-hour form.
             string nsf = Mailbox(db =>
             {
                 Meetings(db).RemoveNodes();
@@ -132,15 +154,29 @@ namespace LotusToCloud.Tests
                     new[] { 0, 3, 7, 10 }.Select(d => monday.AddDays(d).AddHours(14)));
                 Repeating(db, "A03", "Reading group", "C", "", new string[0], TimeSpan.FromHours(1),
                     new[] { 1, 8, 22 }.Select(d => monday.AddDays(d).AddHours(15)));
+                Repeating(db, "A04", "Night backup", "D", "1", new string[0], TimeSpan.FromMinutes(20),
+                    Enumerable.Range(0, 2).Select(d => monday.AddDays(d).AddMinutes(30)));
             });
 
-            Migrate(nsf, "chkCalendar");
+            // A system culture of 24-hour times without AM/PM.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Migrate(nsf, "chkCalendar");
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             ILookup<string, XElement> events = Stored(account, "calendar").ToLookup(e => (string)e.Element("title"));
             Assert.Equal(new[] { "DTSTART;VALUE=DATETIME:20240401T131500Z", "DTEND;VALUE=DATETIME:20240401T133000Z", "RRULE:FREQ=DAILY;INTERVAL=1;UNTIL=20240403T131500Z" },
                 Lines(events["[QUARENOR]Stand-up"].Single()));
             Assert.Equal(new[] { "DTSTART;VALUE=DATETIME:20240401T140000Z", "DTEND;VALUE=DATETIME:20240401T150000Z", "RRULE:FREQ=WEEKLY;INTERVAL=1;BYDAY=MO,TH;UNTIL=20240411T140000Z" },
                 Lines(events["[QUARENOR]Gym"].Single()));
+            Assert.Equal(new[] { "DTSTART;VALUE=DATETIME:20240401T003000Z", "DTEND;VALUE=DATETIME:20240401T005000Z", "RRULE:FREQ=DAILY;INTERVAL=1;UNTIL=20240402T003000Z" },
+                Lines(events["[QUARENOR]Night backup"].Single()));
             // Custom dates have no rule: each date is an event of its own, at the entry's times.
             Assert.Equal(new[] { "false 2024-04-02T15:00:00Z 2024-04-02T16:00:00Z", "false 2024-04-09T15:00:00Z 2024-04-09T16:00:00Z", "false 2024-04-23T15:00:00Z 2024-04-23T16:00:00Z" },
                 events["[QUARENOR]Reading group"].Select(When));

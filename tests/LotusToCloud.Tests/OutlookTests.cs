@@ -42,6 +42,7 @@ namespace LotusToCloud.Tests
             Assert.Equal("[QUARENOR]Anna Berg", (string)contact.Element("title"));
             Assert.Equal(new[] { "anna.berg@example.com", "anna@home.example.org" }, contact.Elements("email").Select(e => (string)e.Attribute("address")));
             Assert.Equal("Acme", (string)contact.Element("organization").Element("orgName"));
+            Assert.Equal("Buyer", (string)contact.Element("organization").Element("orgTitle"));
 
             XElement appointment = XElement.Parse(Assert.Single(TestSupport.Held(account, "calendar", ".xml")).Value);
             Assert.Equal("[QUARENOR]Budget review", (string)appointment.Element("title"));
