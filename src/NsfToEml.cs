@@ -159,6 +159,9 @@ namespace LotusToCloud
                     MailCnt = 0;
                     CalenderCnt = 0;
                     ContactCnt = 0;
+                    // The file's error counter, which calendar failures add to also when no mail
+                    // is migrated; CreateEmlFile starts the mail upload with a new one.
+                    m_objNsfToGoogle = new EmlToGoogleApps();
                     if (_lotesNotesSession == null)
                     {
                         m_objLogFile.Error("[ConvertNsfToGoogleApps]The Notes Session is null.");
@@ -772,16 +775,16 @@ namespace LotusToCloud
                 string OU3 = ((object[])contactsDoc.GetItemValue("OU3"))[0] as string;
                 string OU4 = ((object[])contactsDoc.GetItemValue("OU4"))[0] as string;
                 string PersPager = ((object[])contactsDoc.GetItemValue("PersPager"))[0] as string;
-                string phone_1 = ((object[])contactsDoc.GetItemValue("phone_1 "))[0] as string;
-                string phone_2 = ((object[])contactsDoc.GetItemValue("phone_2 "))[0] as string;
-                string phone_3 = ((object[])contactsDoc.GetItemValue("phone_3 "))[0] as string;
-                string phone_4 = ((object[])contactsDoc.GetItemValue("phone_4 "))[0] as string;
-                string phone_5 = ((object[])contactsDoc.GetItemValue("phone_5 "))[0] as string;
-                string phone_6a = ((object[])contactsDoc.GetItemValue("phone_6a "))[0] as string;
-                string phone_7 = ((object[])contactsDoc.GetItemValue("phone_7 "))[0] as string;
-                string phone_8 = ((object[])contactsDoc.GetItemValue("phone_8 "))[0] as string;
-                string phone_9 = ((object[])contactsDoc.GetItemValue("phone_9 "))[0] as string;
-                string phone_10 = ((object[])contactsDoc.GetItemValue("phone_10 "))[0] as string;
+                string phone_1 = ((object[])contactsDoc.GetItemValue("phone_1"))[0] as string;
+                string phone_2 = ((object[])contactsDoc.GetItemValue("phone_2"))[0] as string;
+                string phone_3 = ((object[])contactsDoc.GetItemValue("phone_3"))[0] as string;
+                string phone_4 = ((object[])contactsDoc.GetItemValue("phone_4"))[0] as string;
+                string phone_5 = ((object[])contactsDoc.GetItemValue("phone_5"))[0] as string;
+                string phone_6a = ((object[])contactsDoc.GetItemValue("phone_6a"))[0] as string;
+                string phone_7 = ((object[])contactsDoc.GetItemValue("phone_7"))[0] as string;
+                string phone_8 = ((object[])contactsDoc.GetItemValue("phone_8"))[0] as string;
+                string phone_9 = ((object[])contactsDoc.GetItemValue("phone_9"))[0] as string;
+                string phone_10 = ((object[])contactsDoc.GetItemValue("phone_10"))[0] as string;
                 string PhoneNumber = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[0] as string;
                 string PhoneNumber_2 = "";
                 if (((object[])contactsDoc.GetItemValue("PhoneNumber")).Length > 1) { PhoneNumber_2 = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[1] as string; }
@@ -842,8 +845,8 @@ namespace LotusToCloud
                 m_MailAddress1 = MailAddress;
                 m_MailAddress2 = miscPhone1;
                 m_MailAddress3 = miscPhone2;
-                m_OfficePhone = CellPhoneNumber;
-                m_HomePhone = PersPager;
+                m_OfficePhone = OfficePhoneNumber;
+                m_HomePhone = PhoneNumber;
                 if (FilterUsrCntrl.m_SharedCheck == false)
                 {
                     // Values are positional, so their order must match the columns added in
@@ -1031,7 +1034,7 @@ namespace LotusToCloud
                     root.SetAttribute("xmlns:gd", "http://schemas.google.com/g/2005");
                     xmlDoc.AppendChild(root);
 
-                    XmlElement category = xmlDoc.CreateElement("atom", "catagory", "http://www.w3.org/2005/Atom");
+                    XmlElement category = xmlDoc.CreateElement("atom", "category", "http://www.w3.org/2005/Atom");
                     category.SetAttribute("scheme", "http://schemas.google.com/g/2005#kind");
                     category.SetAttribute("term", "http://schemas.google.com/contact/2008#contact");
                     root.AppendChild(category);
@@ -1122,6 +1125,7 @@ namespace LotusToCloud
                     PostalAddress.AppendChild(formattedAdd);
 
                     xmlDoc.Save(m_XmlPath);
+                    m_ArrayList.Add(m_GroupMember);
                     // Resets the mode flag. getGroupTable sets it to true again before each
                     // member.
                     m_SharedGroup = false;
@@ -1150,7 +1154,7 @@ namespace LotusToCloud
                 root.SetAttribute("xmlns:gd", "http://schemas.google.com/g/2005");
                 xmlDoc.AppendChild(root);
 
-                XmlElement category = xmlDoc.CreateElement("atom", "catagory", "http://www.w3.org/2005/Atom");
+                XmlElement category = xmlDoc.CreateElement("atom", "category", "http://www.w3.org/2005/Atom");
                 category.SetAttribute("scheme", "http://schemas.google.com/g/2005#kind");
                 category.SetAttribute("term", "http://schemas.google.com/contact/2008#contact");
                 root.AppendChild(category);
@@ -1744,8 +1748,8 @@ namespace LotusToCloud
                         }
                         string Comment = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
                         string DisplayName = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
-                        string Comment1 = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
-                        string DisplayName1 = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
+                        string Comment1 = ((object[])_GroupDoc.GetItemValue("DocumentAccess"))[0] as string;
+                        string DisplayName1 = ((object[])_GroupDoc.GetItemValue("dspAdmin"))[0] as string;
                         string dspCategory = ((object[])_GroupDoc.GetItemValue("dspCategory"))[0] as string;
                         string dspDesc = ((object[])_GroupDoc.GetItemValue("dspDesc"))[0] as string;
                         string dspMembers = ((object[])_GroupDoc.GetItemValue("dspMembers"))[0] as string;
@@ -1833,14 +1837,25 @@ namespace LotusToCloud
                                 {
                                     m_GroupMember = arr[i];
                                     m_SharedGroup = true;
-                                    MigrateSharedContacts();
+                                    try
+                                    {
+                                        MigrateSharedContacts();
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        m_objLogFile.Error("NsfToEml class -> getGroupTable() : " + m_GroupMember + " : " + ex.Message);
+                                        m_objLogFile.Error(" Stack Strace :: " + ex.StackTrace);
+                                    }
                                 }
                             }
                         }
                         // The next group is fetched from the current document, so the current one
-                        // must still be valid here.
+                        // must still be valid here; it is released after.
+                        NotesDocument tempDoc = _GroupDoc;
                         _GroupDoc = _GroupView.GetNextDocument(_GroupDoc);
+                        Marshal.ReleaseComObject(tempDoc);
                     }
+                    Marshal.ReleaseComObject(_GroupView);
                 }
                 _GroupDoc = null;
                 _GroupView = null;
@@ -2926,7 +2941,7 @@ namespace LotusToCloud
                         }
                         else
                         {
-                            dollarAlarmOffset1 = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+                            dollarAlarmOffset1 = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string;
                         }
                     }
                     else

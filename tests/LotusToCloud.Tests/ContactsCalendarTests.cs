@@ -115,6 +115,12 @@ namespace LotusToCloud.Tests
                 }
                 db.Add(early);
                 Meetings(db).Add(new XElement("doc", new XAttribute("id", "9F2")));
+                // An entry whose ApptUNID is no text fails, first, and the others still go.
+                XElement broken = new XElement(Document(db, "922"));
+                broken.SetAttributeValue("id", "9F3");
+                broken.Elements("item").Single(i => (string)i.Attribute("name") == "ApptUNID").ReplaceNodes(new XElement("number", 7));
+                db.Add(broken);
+                Meetings(db).AddFirst(new XElement("doc", new XAttribute("id", "9F3")));
             });
 
             string[] counts = Migrate(nsf, "chkCalendar", "chkCalendarDateRange", "dtpCalendarFrom=2024-03-01", "dtpCalendarTo=2024-03-31");
@@ -135,7 +141,7 @@ namespace LotusToCloud.Tests
             Assert.Equal("DTSTART;VALUE=DATETIME:20240305T090000Z", rule[0]);
             Assert.Equal("DTEND;VALUE=DATETIME:20240305T093000Z", rule[1]);
             Assert.Equal("RRULE:FREQ=WEEKLY;INTERVAL=1;BYDAY=TU;UNTIL=20240326T090000Z", rule[2]);
-            Assert.Equal(new[] { "0", "0", "4", "0" }, counts);
+            Assert.Equal(new[] { "0", "0", "4", "1" }, counts);
         }
 
         [Fact]

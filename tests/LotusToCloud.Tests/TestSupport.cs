@@ -126,6 +126,7 @@ namespace LotusToCloud.Tests
             ObjectHolder.IsFileEncrypted = false;
             ObjectHolder.TotalUnmigratedMails = 0;
             ObjectHolder.CurrentFilePath = null;
+            NsfToEml.m_objNsfToGoogle = null;
             BulkMigrationUsrCntrl.selectedNSF.Clear();
             BulkMigrationUsrCntrl.selectedPST.Clear();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
