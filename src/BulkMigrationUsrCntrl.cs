@@ -334,6 +334,7 @@ namespace LotusToCloud
                 if (!CheckInternetConnection())
                 {
                     PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please check your Internet Connection.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
+                    this.Cursor = Cursors.Default;
                     return;
                 }
                 lblConnectionStatus.Visible = true;
@@ -868,7 +869,14 @@ namespace LotusToCloud
                     {
                         FileInfo fi = new FileInfo(nsfItem);
                         this.NSfGridView.Rows.Add(nsfItem, System.IO.Path.GetFileNameWithoutExtension(nsfItem), "", "", Image.FromFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", "Error.png")));
-                        selectedNSF.Add(nsfItem, System.IO.Path.GetFileNameWithoutExtension(nsfItem));
+                        if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
+                        {
+                            selectedNSF.Add(nsfItem, System.IO.Path.GetFileNameWithoutExtension(nsfItem));
+                        }
+                        else
+                        {
+                            selectedPST.Add(nsfItem, System.IO.Path.GetFileNameWithoutExtension(nsfItem));
+                        }
                     }
                 }
                 Remove_btn.Enabled = true;
@@ -909,10 +917,15 @@ namespace LotusToCloud
                         NSfGridView.Rows.RemoveAt(rCnt);
                         NSfGridView.Refresh();
 
-						if(m_objSelNsfDataTable.Rows.Count > rCnt && m_objSelNsfDataTable.Rows.Count != 0)
-						{
-                        m_objSelNsfDataTable.Rows[rCnt].Delete();
- 					}
+                        // The signed-in row of the same file, if any: after invalid rows are offered
+                        // for re-entry the grid shows only those, while the table keeps the valid ones.
+                        foreach (DataRow objSelRow in m_objSelNsfDataTable.Select())
+                        {
+                            if (objSelRow[0].ToString() == arrNSF)
+                            {
+                                objSelRow.Delete();
+                            }
+                        }
                     }
 
                 }
@@ -1066,6 +1079,13 @@ namespace LotusToCloud
             {
                 m_objLogFile.Error("BulkMigrationCntrl class -> createMigrationXmlFile() : " + ex.Message);
                 m_objLogFile.Error("BulkMigrationCntrl class -> createMigrationXmlFile() : " + ex.StackTrace);
+            }
+            finally
+            {
+                if (objManifestWriter != null)
+                {
+                    objManifestWriter.Close();
+                }
             }
         }
 
@@ -1442,7 +1462,7 @@ namespace LotusToCloud
                         message += "*";
                     }
 
-                    graphics.DrawString(message, this.Font, new SolidBrush(Color.Black), e.CellBounds);
+                    graphics.DrawString(message, this.Font, Brushes.Black, e.CellBounds);
                     e.Handled = true;
                 }
             }

@@ -118,9 +118,10 @@ namespace LotusToCloud
                 {
                     SplashOutlook objSplash = new SplashOutlook();
                     objSplash.Show();
-                    // The splash is shown modelessly and the thread then blocks, so the splash
-                    // gets no message pump during the five seconds and the constructor always
-                    // takes at least that long before the form is built.
+                    // The splash is shown modelessly and its pending messages are handled so that it
+                    // paints; the thread then blocks, so the constructor always takes at least five
+                    // seconds before the form is built.
+                    Application.DoEvents();
                     System.Threading.Thread.Sleep(5000);
                     objSplash.Close();
                 }
@@ -128,6 +129,7 @@ namespace LotusToCloud
                 {                   
                     SplashLotus objSplash = new SplashLotus();
                     objSplash.Show();
+                    Application.DoEvents();
                     System.Threading.Thread.Sleep(5000);
                     objSplash.Close();
                 }
@@ -198,7 +200,8 @@ namespace LotusToCloud
         {
             // This runs on every size change and loads the header from disk each time with
             // Image.FromFile, which keeps the file open while the image lives; the image that was
-            // replaced is not disposed here.
+            // replaced is disposed at the end.
+            Image objOldImage = picHeader.Image;
             string checkPath = Application.StartupPath + "\\" + MessageClass.MigrationOption;
 
             if (File.Exists(checkPath))
@@ -214,6 +217,10 @@ namespace LotusToCloud
                 Image objImage = Image.FromFile(path);
                 picHeader.Image = objImage;
                 SetImage(picHeader);
+            }
+            if (objOldImage != null)
+            {
+                objOldImage.Dispose();
             }
         }
 
@@ -395,9 +402,8 @@ namespace LotusToCloud
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The relative file name is resolved against the current working directory, not the
-            // startup path, so help can fail to open if the directory changes.
-            System.Windows.Forms.Help.ShowHelp(this, "Help.chm", System.Windows.Forms.HelpNavigator.Index);
+            // The help file beside the program, whatever the working directory.
+            System.Windows.Forms.Help.ShowHelp(this, Path.Combine(Application.StartupPath, "Help.chm"), System.Windows.Forms.HelpNavigator.Index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

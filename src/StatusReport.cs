@@ -212,19 +212,23 @@ namespace LotusToCloud
                     tw = new StreamWriter(logPath, true);
                 }
 
-                foreach (DataGridViewRow row in grdvwCurrent.Rows)
+                // The writer is closed also when a row cannot be written.
+                using (tw)
                 {
-                    tw.WriteLine(row.Cells[0].Value.ToString() + "," +
-                                row.Cells[1].Value.ToString() + "," +
-                                DateTime.Now.ToString() + "," +
-                                row.Cells[2].Value.ToString() + "," +
-                                row.Cells[3].Value.ToString() + "," +
-                                row.Cells[4].Value.ToString() + "," +
-                                row.Cells[5].Value.ToString() + "");
-                }
+                    foreach (DataGridViewRow row in grdvwCurrent.Rows)
+                    {
+                        tw.WriteLine(CSVReport.ToCsvField(row.Cells[0].Value.ToString()) + "," +
+                                    CSVReport.ToCsvField(row.Cells[1].Value.ToString()) + "," +
+                                    DateTime.Now.ToString() + "," +
+                                    row.Cells[2].Value.ToString() + "," +
+                                    row.Cells[3].Value.ToString() + "," +
+                                    row.Cells[4].Value.ToString() + "," +
+                                    row.Cells[5].Value.ToString() + "");
+                    }
 
-                tw.Flush();
-                tw.Close();
+                    tw.Flush();
+                    tw.Close();
+                }
             }
             catch (Exception e)
             {

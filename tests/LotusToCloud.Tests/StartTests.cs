@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -35,6 +36,10 @@ namespace LotusToCloud.Tests
                 {
                     Assert.Equal(outlookHeader.GetPixel(0, 0), ((Bitmap)mainForm.picHeader.Image).GetPixel(0, 0));
                 }
+                // The header a resize replaces is disposed.
+                Image replaced = mainForm.picHeader.Image;
+                mainForm.Width += 10;
+                Assert.Throws<ArgumentException>(() => replaced.Width);
                 mainForm.m_bIsCompleted = true;
                 mainForm.Close();
             }

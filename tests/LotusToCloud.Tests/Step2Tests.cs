@@ -49,13 +49,14 @@ namespace LotusToCloud.Tests
             TestSupport.FreshStart();
             TestSupport.Account("ann@" + Domain, "pw-ann");
             TestSupport.Account("bob@" + Domain, "pw-bob");
+            TestSupport.Account("cy@" + Domain, "pw-cy");
             TestSupport.SaveDomain(Domain);
             MainForm mainForm = TestSupport.ShowMainForm();
             BulkMigrationUsrCntrl step2 = OpenStepTwo(mainForm);
             Assert.Equal(Domain, step2.txtDomainName.Text);
-            string[] files = CopyExample(Path.Combine(Path.GetTempPath(), "step2"), "ann", "bob");
+            string[] files = CopyExample(Path.Combine(Path.GetTempPath(), "step2"), "ann", "bob", "cy");
             AddFiles(step2, files);
-            Assert.Equal(new[] { "ann", "bob" }, step2.NSfGridView.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            Assert.Equal(new[] { "ann", "bob", "cy" }, step2.NSfGridView.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
 
             using (Alerts alerts = new Alerts(DialogResult.Yes))
             {
@@ -64,18 +65,24 @@ namespace LotusToCloud.Tests
 
                 step2.NSfGridView.Rows[0].Cells[2].Value = "pw-ann";
                 step2.NSfGridView.Rows[1].Cells[2].Value = "wrong";
+                step2.NSfGridView.Rows[2].Cells[2].Value = "wrong";
                 TestSupport.Click(step2, "btn_Next");
                 Assert.Equal("There are some file(s) with invalid credential do you want to re-enter ?", alerts.Texts.Last());
-                DataGridViewRow invalid = step2.NSfGridView.Rows.Cast<DataGridViewRow>().Single();
-                Assert.Equal(new object[] { files[1], "bob", "", "Invalid" }, invalid.Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
+                Assert.Equal(new[] { files[1], files[2] }, step2.NSfGridView.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(new object[] { files[1], "bob", "", "Invalid" }, step2.NSfGridView.Rows[0].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
 
-                invalid.Cells[2].Value = "pw-bob";
+                // bob's invalid row is removed (ann's signed-in file stays), cy's is entered again.
+                step2.NSfGridView.ClearSelection();
+                step2.NSfGridView.Rows[0].Selected = true;
+                TestSupport.Click(step2, "Remove_btn");
+                DataGridViewRow invalid = step2.NSfGridView.Rows.Cast<DataGridViewRow>().Single();
+                invalid.Cells[2].Value = "pw-cy";
                 TestSupport.Click(step2, "btn_Next");
             }
 
             Assert.IsType<FilterUsrCntrl>(mainForm.pnlMainBody.Controls[0]);
             XElement migration = XElement.Load(Path.Combine(Application.StartupPath, "Migration.xml"));
-            Assert.Equal(files, migration.Elements("NSF").Select(e => (string)e.Attribute("Path")));
+            Assert.Equal(new[] { files[0], files[2] }, migration.Elements("NSF").Select(e => (string)e.Attribute("Path")));
             Assert.True(File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")));
             mainForm.m_bIsCompleted = true;
             mainForm.Close();
