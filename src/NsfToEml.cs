@@ -65,7 +65,7 @@ namespace LotusToCloud
         private string m_MailAddress3;
         private string m_OfficePhone;
         private string m_HomePhone;
-        ArrayList m_ArrayList = new ArrayList();
+        ArrayList m_PostedSharedNames = new ArrayList();
         bool m_XmlCreated = false;
         string m_GroupMember;
         private string FullName;
@@ -332,9 +332,9 @@ namespace LotusToCloud
                     GoogleContacts = new Dictionary<Contact, string>();
                     RequestSettings settings = new RequestSettings(ConfigurationSettings.AppSettings["ApplicationName"], UserEmail, NsfPassword);
                     settings.AutoPaging = true;
-                    ContactsRequest r = new ContactsRequest(settings);
-                    Feed<Google.Contacts.Contact> f = r.GetContacts();
-                    foreach (Google.Contacts.Contact c in f.Entries)
+                    ContactsRequest objContactsRequest = new ContactsRequest(settings);
+                    Feed<Google.Contacts.Contact> objContactsFeed = objContactsRequest.GetContacts();
+                    foreach (Google.Contacts.Contact c in objContactsFeed.Entries)
                     {
                         // The key is the Contact object and the value is its title, so two
                         // contacts with the same name do not collide.
@@ -346,9 +346,9 @@ namespace LotusToCloud
                     GoogleContacts = new Dictionary<Contact, string>();
                     RequestSettings settings = new RequestSettings(ConfigurationSettings.AppSettings["ApplicationName"], OutlookToGoogleApps.UserEmail, OutlookToGoogleApps.PasswordCopy);
                     settings.AutoPaging = true;
-                    ContactsRequest r = new ContactsRequest(settings);
-                    Feed<Google.Contacts.Contact> f = r.GetContacts();
-                    foreach (Google.Contacts.Contact c in f.Entries)
+                    ContactsRequest objContactsRequest = new ContactsRequest(settings);
+                    Feed<Google.Contacts.Contact> objContactsFeed = objContactsRequest.GetContacts();
+                    foreach (Google.Contacts.Contact c in objContactsFeed.Entries)
                     {
                         GoogleContacts.Add(c, c.Title);
                     }
@@ -474,7 +474,7 @@ namespace LotusToCloud
         /// </summary>
         private void getContactTable(NotesSession _lotusNotesServerSession)
         {
-            int ContactCnt = 0;
+            int iContactDocCnt = 0;
             createContactTable();
             try
             {
@@ -544,7 +544,7 @@ namespace LotusToCloud
                                     // set the reference to null.
                                     _ContactsDoc = _serverDatabase.GetDocumentByID((string)noteIDsForSpecificFolder[j]);
                                     addContactTableData(_ContactsDoc);
-                                    ContactCnt++;
+                                    iContactDocCnt++;
                                     if (_ContactsDoc != null)
                                     {
                                         Marshal.ReleaseComObject(_ContactsDoc);
@@ -872,12 +872,12 @@ namespace LotusToCloud
                    dspFax, dspPhone, dspCellPhone, MiscLabel1, MiscLabel2, MiscLabel3, AttachmentString, PhoneticName);
                     // The table only ever holds this one row. Row 0 is the row just added, and it
                     // is removed once uploaded so the next contact is again at row 0.
-                    DataRow DataRow = ContactTable.Rows[0];
-                    if (DataRow != null)
+                    DataRow objContactRow = ContactTable.Rows[0];
+                    if (objContactRow != null)
                     {
-                        createContactItem(DataRow);
+                        createContactItem(objContactRow);
                         ContactCnt++;
-                        ContactTable.Rows.Remove(DataRow);
+                        ContactTable.Rows.Remove(objContactRow);
                         Application.DoEvents();
                         // Invoke marshals the status update onto the StatusReport form's thread.
                         m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), NsfPath });
@@ -888,7 +888,7 @@ namespace LotusToCloud
                 {
                     // The name is recorded so that a later group member with the same name is not
                     // posted again as a separate shared contact.
-                    m_ArrayList.Add(m_FullName);
+                    m_PostedSharedNames.Add(m_FullName);
                     MigrateSharedContacts();
                 }
             }
@@ -942,22 +942,22 @@ namespace LotusToCloud
             // member already seen is skipped.
             if (m_XmlCreated == true)
             {
-                string text = String.Empty;
+                string strEntryXml = String.Empty;
                 StreamReader objReader = new StreamReader(new FileStream(m_XmlPath, FileMode.Open, FileAccess.Read));
-                char[] cf = new char[objReader.BaseStream.Length];
-                objReader.ReadBlock(cf, 0, (int)objReader.BaseStream.Length);
-                text = new string(cf);
+                char[] arrXmlChars = new char[objReader.BaseStream.Length];
+                objReader.ReadBlock(arrXmlChars, 0, (int)objReader.BaseStream.Length);
+                strEntryXml = new string(arrXmlChars);
                 // The gd elements are created in the Atom namespace, so XmlDocument writes extra
                 // xmlns:gd declarations pointing at the Atom namespace. Every occurrence after
                 // position 0 is removed, leaving the root's gd declaration in effect.
                 string VarToRemove = "xmlns:gd=\"http://www.w3.org/2005/Atom\"";
                 int index = 0;
-                while (index != text.Length)
+                while (index != strEntryXml.Length)
                 {
-                    index = text.IndexOf(VarToRemove);
-                    if (text.Contains(VarToRemove) && index != 0)
+                    index = strEntryXml.IndexOf(VarToRemove);
+                    if (strEntryXml.Contains(VarToRemove) && index != 0)
                     {
-                        text = text.Remove(index, VarToRemove.Length);
+                        strEntryXml = strEntryXml.Remove(index, VarToRemove.Length);
                     }
                     // IndexOf returns -1 once no occurrence is left, which ends the loop.
                     if (index == -1)
@@ -965,7 +965,7 @@ namespace LotusToCloud
                         break;
                     }
                 }
-                byte[] aBytes = System.Text.Encoding.UTF8.GetBytes(text);
+                byte[] aBytes = System.Text.Encoding.UTF8.GetBytes(strEntryXml);
                 objReader.Close();
                 Google.GData.Contacts.ContactsService service = new Google.GData.Contacts.ContactsService(ConfigurationSettings.AppSettings["ApplicationName"]);
                 service.setUserCredentials(BulkMigrationUsrCntrl.m_UserEmail, NsfPassword);
@@ -1026,7 +1026,7 @@ namespace LotusToCloud
             {
                 // Members already posted as contacts, or as members of an earlier group in this
                 // run, are skipped.
-                if (!m_ArrayList.Contains(m_GroupMember))
+                if (!m_PostedSharedNames.Contains(m_GroupMember))
                 {
                     XmlDocument xmlDoc = new XmlDocument();
                     XmlElement root = xmlDoc.CreateElement("atom", "entry", "http://www.w3.org/2005/Atom");
@@ -1039,23 +1039,23 @@ namespace LotusToCloud
                     category.SetAttribute("term", "http://schemas.google.com/contact/2008#contact");
                     root.AppendChild(category);
 
-                    XmlNode department1 = xmlDoc.CreateElement("gd", "name", "http://www.w3.org/2005/Atom");
+                    XmlNode nameNode = xmlDoc.CreateElement("gd", "name", "http://www.w3.org/2005/Atom");
 
-                    root.AppendChild(department1);
+                    root.AppendChild(nameNode);
 
 
                     XmlElement givenName = xmlDoc.CreateElement("gd", "givenName", "http://www.w3.org/2005/Atom");
                     givenName.AppendChild(xmlDoc.CreateTextNode(m_GroupMember));
-                    department1.AppendChild(givenName);
+                    nameNode.AppendChild(givenName);
 
                     XmlElement familyName = xmlDoc.CreateElement("gd", "familyName", "http://www.w3.org/2005/Atom");
                     familyName.AppendChild(xmlDoc.CreateTextNode(m_GroupMember));
-                    department1.AppendChild(familyName);
+                    nameNode.AppendChild(familyName);
 
 
                     XmlElement fullName = xmlDoc.CreateElement("gd", "fullName", "http://www.w3.org/2005/Atom");
                     fullName.AppendChild(xmlDoc.CreateTextNode(m_GroupMember));
-                    department1.AppendChild(fullName);
+                    nameNode.AppendChild(fullName);
 
                     XmlElement content = xmlDoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
                     content.SetAttribute("type", "text");
@@ -1125,7 +1125,7 @@ namespace LotusToCloud
                     PostalAddress.AppendChild(formattedAdd);
 
                     xmlDoc.Save(m_XmlPath);
-                    m_ArrayList.Add(m_GroupMember);
+                    m_PostedSharedNames.Add(m_GroupMember);
                     // Resets the mode flag. getGroupTable sets it to true again before each
                     // member.
                     m_SharedGroup = false;
@@ -1159,9 +1159,9 @@ namespace LotusToCloud
                 category.SetAttribute("term", "http://schemas.google.com/contact/2008#contact");
                 root.AppendChild(category);
 
-                XmlNode department1 = xmlDoc.CreateElement("gd", "name", "http://www.w3.org/2005/Atom");
+                XmlNode nameNode = xmlDoc.CreateElement("gd", "name", "http://www.w3.org/2005/Atom");
 
-                root.AppendChild(department1);
+                root.AppendChild(nameNode);
 
 
                 XmlElement givenName = xmlDoc.CreateElement("gd", "givenName", "http://www.w3.org/2005/Atom");
@@ -1173,7 +1173,7 @@ namespace LotusToCloud
                 {
                     givenName.AppendChild(xmlDoc.CreateTextNode("Not available"));
                 }
-                department1.AppendChild(givenName);
+                nameNode.AppendChild(givenName);
 
                 XmlElement familyName = xmlDoc.CreateElement("gd", "familyName", "http://www.w3.org/2005/Atom");
                 if (m_LastName != "" && m_LastName != null)
@@ -1184,7 +1184,7 @@ namespace LotusToCloud
                 {
                     familyName.AppendChild(xmlDoc.CreateTextNode("Not Available"));
                 }
-                department1.AppendChild(familyName);
+                nameNode.AppendChild(familyName);
 
 
                 XmlElement fullName = xmlDoc.CreateElement("gd", "fullName", "http://www.w3.org/2005/Atom");
@@ -1196,7 +1196,7 @@ namespace LotusToCloud
                 {
                     fullName.AppendChild(xmlDoc.CreateTextNode("Not available"));
                 }
-                department1.AppendChild(fullName);
+                nameNode.AppendChild(fullName);
 
                 XmlElement content = xmlDoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
                 content.SetAttribute("type", "text");
@@ -1389,18 +1389,18 @@ namespace LotusToCloud
                                     // A null value ends the scan of this $FILE item.
                                     break;
                                 }
-                                NotesEmbeddedObject f_objNotesEmbAttachfile = (NotesEmbeddedObject)docAttachment.GetAttachment(att.ToString());
+                                NotesEmbeddedObject f_objNotesEmbAttachfile = docAttachment.GetAttachment(att.ToString());
                                 if (f_objNotesEmbAttachfile != null)
                                 {
-                                    string AttachName1 = att.ToString();
-                                    if (AttachName1 != null && AttachName1 != "")
+                                    string strAttachName = att.ToString();
+                                    if (strAttachName != null && strAttachName != "")
                                     {
                                         // For a name containing commas, only the part after the
                                         // last comma is used as the file name.
-                                        if (AttachName1.Contains(","))
+                                        if (strAttachName.Contains(","))
                                         {
-                                            AttachName = AttachName1.Split(',');
-                                            AttachName1 = AttachName[AttachName.Length - 1];
+                                            AttachName = strAttachName.Split(',');
+                                            strAttachName = AttachName[AttachName.Length - 1];
                                         }
                                         char[] invalidFileNameChars = Path.GetInvalidFileNameChars();
                                         foreach (char c in invalidFileNameChars)
@@ -1408,9 +1408,9 @@ namespace LotusToCloud
                                             // Characters Windows forbids in file names are
                                             // replaced with '_' so ExtractFile does not fail. For
                                             // example, "a:b.txt" becomes "a_b.txt".
-                                            AttachName1 = AttachName1.Replace(c, '_');
+                                            strAttachName = strAttachName.Replace(c, '_');
                                         }
-                                        FileInfo objFileInfo = new FileInfo(Path.Combine(p_strAttachmentPath, AttachName1));
+                                        FileInfo objFileInfo = new FileInfo(Path.Combine(p_strAttachmentPath, strAttachName));
                                         if (objFileInfo.Exists)
                                         {
                                             // A name already extracted goes into a fresh "Dup_N"
@@ -1420,7 +1420,7 @@ namespace LotusToCloud
                                             m_siAttachCnt++;
                                             string sDupFolder = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
                                             Directory.CreateDirectory(sDupFolder);
-                                            AttachPath = Path.Combine(sDupFolder, AttachName1);
+                                            AttachPath = Path.Combine(sDupFolder, strAttachName);
                                             try
                                             {
                                                 f_objNotesEmbAttachfile.ExtractFile(AttachPath);
@@ -1434,12 +1434,12 @@ namespace LotusToCloud
                                             {
                                                 m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile() in Dup Folder] :: " + ex.Message);
                                                 m_objLogFile.Error(" Folder Name     :: " + FolderName);
-                                                m_objLogFile.Error(" Attachment Name :: " + AttachName1);
+                                                m_objLogFile.Error(" Attachment Name :: " + strAttachName);
                                             }
                                         }
                                         else
                                         {
-                                            AttachPath = Path.Combine(p_strAttachmentPath, AttachName1);
+                                            AttachPath = Path.Combine(p_strAttachmentPath, strAttachName);
                                             try
                                             {
                                                 f_objNotesEmbAttachfile.ExtractFile(AttachPath);
@@ -1449,7 +1449,7 @@ namespace LotusToCloud
                                             {
                                                 m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile()] :: " + ex.Message);
                                                 m_objLogFile.Error(" Folder Name     :: " + FolderName);
-                                                m_objLogFile.Error(" Attachment Name :: " + AttachName1);
+                                                m_objLogFile.Error(" Attachment Name :: " + strAttachName);
 
                                             }
                                         }
@@ -1748,8 +1748,8 @@ namespace LotusToCloud
                         }
                         string Comment = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
                         string DisplayName = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
-                        string Comment1 = ((object[])_GroupDoc.GetItemValue("DocumentAccess"))[0] as string;
-                        string DisplayName1 = ((object[])_GroupDoc.GetItemValue("dspAdmin"))[0] as string;
+                        string DocumentAccess = ((object[])_GroupDoc.GetItemValue("DocumentAccess"))[0] as string;
+                        string dspAdmin = ((object[])_GroupDoc.GetItemValue("dspAdmin"))[0] as string;
                         string dspCategory = ((object[])_GroupDoc.GetItemValue("dspCategory"))[0] as string;
                         string dspDesc = ((object[])_GroupDoc.GetItemValue("dspDesc"))[0] as string;
                         string dspMembers = ((object[])_GroupDoc.GetItemValue("dspMembers"))[0] as string;
@@ -1811,7 +1811,7 @@ namespace LotusToCloud
                             // Values are positional against CreateGroupTable's columns, with
                             // "Contacts" filling both Folder_Name and Folder_Path. "False" fills
                             // the Empty column.
-                            GroupTable.Rows.Add(0, "Contacts", "Contacts", AvailableForDirSync, Categories, Comment, DisplayName, Comment1, DisplayName1, dspCategory, dspDesc, dspMembers, dspOwners, dspSync, Form, GroupTitle, GroupType, ISNEWDOC, ListDescription, ListName, ListAdmin,
+                            GroupTable.Rows.Add(0, "Contacts", "Contacts", AvailableForDirSync, Categories, Comment, DisplayName, DocumentAccess, dspAdmin, dspCategory, dspDesc, dspMembers, dspOwners, dspSync, Form, GroupTitle, GroupType, ISNEWDOC, ListDescription, ListName, ListAdmin,
                                 Members, MNOTE, SavedUpdate, Type, "False");
                             // As with contacts, the table holds only the current group at row 0
                             // and removes it after upload.
@@ -1831,11 +1831,11 @@ namespace LotusToCloud
                             // joined to an empty member), has no member to post.
                             if (Members != "" && Members != "[QUARENOR]")
                             {
-                                string[] arr; arr = null;
-                                arr = MemberListForSharedGroup(Members);
-                                for (int i = 0; i < arr.Length; i++)
+                                string[] arrMembers; arrMembers = null;
+                                arrMembers = MemberListForSharedGroup(Members);
+                                for (int i = 0; i < arrMembers.Length; i++)
                                 {
-                                    m_GroupMember = arr[i];
+                                    m_GroupMember = arrMembers[i];
                                     m_SharedGroup = true;
                                     try
                                     {
@@ -1874,11 +1874,9 @@ namespace LotusToCloud
         /// </summary>
         private string[] MemberListForSharedGroup(string p_strMembers)
         {
-            string[] arrMemberList =null;
             try
             {
-                arrMemberList = p_strMembers.Split(';');
-                return arrMemberList;
+                return p_strMembers.Split(';');
             }
             catch (Exception ex)
             {
@@ -1986,7 +1984,7 @@ namespace LotusToCloud
                 System.Collections.Hashtable appUidList = new System.Collections.Hashtable();
                 string FolderName = "Calendar";
                 _CalendarView = _serverDatabase.GetView("($Meetings)");
-                int ApptUNIDList = 0;
+                int iApptCnt = 0;
                 if (_CalendarView != null)
                 {
                     _DocCalendar = _CalendarView.GetFirstDocument();
@@ -2082,7 +2080,7 @@ namespace LotusToCloud
                                         if (!appUidList.Contains(strApptUNID))
                                         {
                                             addCalendarTableData(_DocCalendar, p_strAttachmentPath);
-                                            ApptUNIDList++;
+                                            iApptCnt++;
                                             appUidList.Add(strApptUNID, strApptUNID);
                                         }
                                     }
@@ -2232,7 +2230,7 @@ namespace LotusToCloud
                     string ApptUNID = ((object[])docCalendarDoc.GetItemValue("ApptUNID"))[0] as string;
                     string BookFreeTime = ((object[])docCalendarDoc.GetItemValue("BookFreeTime"))[0] as string;
                     string Broadcast = ((object[])docCalendarDoc.GetItemValue("Broadcast"))[0] as string;
-                    string Chair = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
+                    string AltChairCopy = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
                     string Categories = null;
                     string datacat = null;
                     string allCategories = null;
@@ -2268,7 +2266,7 @@ namespace LotusToCloud
                     {
                         Categories = "";
                     }
-                    string Chair1 = ((object[])docCalendarDoc.GetItemValue("Chair"))[0] as string;
+                    string Chair = ((object[])docCalendarDoc.GetItemValue("Chair"))[0] as string;
                     string Subject = null;
                     if (MainForm.m_bIsDemoVersion) { Subject = "[QUARENOR]" + ((object[])docCalendarDoc.GetItemValue("Subject"))[0]; }
                     else { Subject = ((object[])docCalendarDoc.GetItemValue("Subject"))[0] as string; }
@@ -2636,7 +2634,7 @@ namespace LotusToCloud
                     DateTime RepeatInstEndDateTime; RepeatInstEndDateTime = default(System.DateTime);
                     DateTime ldtRepeatDates; ldtRepeatDates = default(System.DateTime);
                     DateTime ldtRepeatEndDates; ldtRepeatEndDates = default(System.DateTime);
-                    int apptcount = 0;
+                    int iLastCalendarDateTime = 0;
                     if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].ToString()))
@@ -2654,15 +2652,15 @@ namespace LotusToCloud
                     }
                     // The last CalendarDateTime value is taken as the end. For example, with 3
                     // values the end is index 2 and the start is index 0.
-                    apptcount = ((object[])docCalendarDoc.GetItemValue("CalendarDateTime")).Length;
-                    apptcount = apptcount - 1;
-                    if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[apptcount].Equals(System.DBNull.Value))
+                    iLastCalendarDateTime = ((object[])docCalendarDoc.GetItemValue("CalendarDateTime")).Length;
+                    iLastCalendarDateTime = iLastCalendarDateTime - 1;
+                    if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime].Equals(System.DBNull.Value))
                     {
-                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[apptcount].ToString()))
+                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime].ToString()))
                         {
-                            CalendarEndDateTime = (DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[apptcount];
+                            CalendarEndDateTime = (DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime];
                         }
-                        else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[apptcount].ToString() == null)
+                        else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime].ToString() == null)
                         {
                             CalendarEndDateTime = DateTime.MinValue;
                         }
@@ -2683,7 +2681,7 @@ namespace LotusToCloud
                         {
                             for (int rDateCount = 0; rDateCount < ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length; rDateCount++)
                             {
-                                repeatDateCollection = repeatDateCollection + (Convert.ToString((((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[rDateCount]))).ToString() + ";";
+                                repeatDateCollection = repeatDateCollection + Convert.ToString(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[rDateCount]) + ";";
                             }
                             if (!String.IsNullOrEmpty(repeatDateCollection))
                                 repeatDateCollection = repeatDateCollection.Remove(repeatDateCollection.Length - 1);
@@ -2700,7 +2698,7 @@ namespace LotusToCloud
                             {
                                 for (int rDateCount = 0; rDateCount < ((object[])docCalendarDoc.GetItemValue("RepeatDates")).Length; rDateCount++)
                                 {
-                                    repeatDateCollection = repeatDateCollection + (Convert.ToString((((object[])docCalendarDoc.GetItemValue("RepeatDates"))[rDateCount]))).ToString() + ";";
+                                    repeatDateCollection = repeatDateCollection + Convert.ToString(((object[])docCalendarDoc.GetItemValue("RepeatDates"))[rDateCount]) + ";";
                                 }
                                 if (!String.IsNullOrEmpty(repeatDateCollection))
                                     repeatDateCollection = repeatDateCollection.Remove(repeatDateCollection.Length - 1);
@@ -2710,7 +2708,7 @@ namespace LotusToCloud
                         }
                     }
 
-                    int cot = 0;
+                    int iLastRepeatInstance = 0;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].ToString()))
@@ -2728,15 +2726,15 @@ namespace LotusToCloud
                     }
                     // As with CalendarDateTime, the first and last RepeatInstanceDates values
                     // become the instance start and end.
-                    cot = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
-                    cot = cot - 1;
-                    if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[cot].Equals(System.DBNull.Value))
+                    iLastRepeatInstance = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
+                    iLastRepeatInstance = iLastRepeatInstance - 1;
+                    if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstance].Equals(System.DBNull.Value))
                     {
-                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[cot].ToString()))
+                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstance].ToString()))
                         {
-                            RepeatInstEndDateTime = (DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[cot];
+                            RepeatInstEndDateTime = (DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstance];
                         }
-                        else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[cot].ToString() == null)
+                        else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstance].ToString() == null)
                         {
                             RepeatInstEndDateTime = DateTime.MinValue;
                         }
@@ -2816,21 +2814,21 @@ namespace LotusToCloud
                     // read just above.
                     if (((object[])docCalendarDoc.GetItemValue("EndDateTime")).Length > 0)
                     {
-                        int a2 = ((object[])docCalendarDoc.GetItemValue("EndDateTime")).Length;
-                        EndDateTime = Convert.ToDateTime(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[a2 - 1].ToString());
+                        int iEndDateTimeCnt = ((object[])docCalendarDoc.GetItemValue("EndDateTime")).Length;
+                        EndDateTime = Convert.ToDateTime(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[iEndDateTimeCnt - 1].ToString());
                     }
-                    int k = 0;
+                    int iRepeatDatesCnt = 0;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatDates")).Equals(System.DBNull.Value))
                     {
-                        k = ((object[])docCalendarDoc.GetItemValue("RepeatDates")).Length;
+                        iRepeatDatesCnt = ((object[])docCalendarDoc.GetItemValue("RepeatDates")).Length;
                     }
-                    if (k > 0)
+                    if (iRepeatDatesCnt > 0)
                     {
-                        if (!((object[])docCalendarDoc.GetItemValue("RepeatDates"))[k - 1].Equals(System.DBNull.Value))
+                        if (!((object[])docCalendarDoc.GetItemValue("RepeatDates"))[iRepeatDatesCnt - 1].Equals(System.DBNull.Value))
                         {
-                            if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatDates"))[k - 1].ToString()))
+                            if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatDates"))[iRepeatDatesCnt - 1].ToString()))
                             {
-                                ldtRepeatDates = (DateTime)((object[])docCalendarDoc.GetItemValue("RepeatDates"))[k - 1];
+                                ldtRepeatDates = (DateTime)((object[])docCalendarDoc.GetItemValue("RepeatDates"))[iRepeatDatesCnt - 1];
                             }
                         }
                     }
@@ -2906,11 +2904,10 @@ namespace LotusToCloud
                             // $AlarmOffset is parsed through decimal so fractional text still
                             // converts. Convert.ToInt32 rounds halves to even, so "-15.0" gives
                             // -15 and "2.5" gives 2.
-                            decimal a = Convert.ToDecimal(dollarAlarmOffsetStr);
-                            dollarAlarmOffset = Convert.ToInt32(a);
+                            dollarAlarmOffset = Convert.ToInt32(Convert.ToDecimal(dollarAlarmOffsetStr));
                         }
                     }
-                    string dollarAlarmOffset1 = null;
+                    string AlarmSendTo = null;
                     string dollarAlarmSendTo = null;
                     string dataAlarmSendTo = null;
                     string allAlarmSendTo = null;
@@ -2926,32 +2923,32 @@ namespace LotusToCloud
                                 {
                                     // Alarm recipients are joined with commas, skipping empty
                                     // values.
-                                    dollarAlarmOffset1 = dollarAlarmOffset1 + allAlarmSendTo + ",";
+                                    AlarmSendTo = AlarmSendTo + allAlarmSendTo + ",";
 
                                 }
                             }
-                            if (dollarAlarmOffset1 != null && dollarAlarmOffset1 != "")
+                            if (AlarmSendTo != null && AlarmSendTo != "")
                             {
-                                dollarAlarmOffset1 = dollarAlarmOffset1.Remove(dollarAlarmOffset1.Length - 1);
+                                AlarmSendTo = AlarmSendTo.Remove(AlarmSendTo.Length - 1);
                             }
                             else
                             {
-                                dollarAlarmOffset1 = "";
+                                AlarmSendTo = "";
                             }
                         }
                         else
                         {
-                            dollarAlarmOffset1 = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string;
+                            AlarmSendTo = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string;
                         }
                     }
                     else
                     {
-                        dollarAlarmOffset1 = "";
+                        AlarmSendTo = "";
                     }
 
                     string FolderName = "Calendar";
                     // Values are positional against createCalendarTable's columns. "False" fills
-                    // Empty, and Chair1 lands in CalenderDateTime. Any change must keep both lists
+                    // Empty, and AltChairCopy lands in CalenderDateTime. Any change must keep both lists
                     // aligned.
                     CalendarTable.Rows.Add(0,
                     FolderName,
@@ -2963,9 +2960,9 @@ namespace LotusToCloud
                     bodyFormat,
                     BookFreeTime,
                     Broadcast,
-                    Chair,
+                    AltChairCopy,
                     Categories,
-                    Chair1,
+                    Chair,
                     Subject,
                     ConferenceCallInfo,
                     dispAlarms,
@@ -3132,7 +3129,7 @@ namespace LotusToCloud
                     RepeatInstEndDateTime,
                     Alarms,
                     dollarAlarmOffset,
-                    dollarAlarmOffset1,
+                    AlarmSendTo,
                     ldtRepeatDates,
                     ldtRepeatEndDates,
                     repeatDateCollection);
@@ -3142,7 +3139,7 @@ namespace LotusToCloud
                         // m_objListOfAppt holds UNIDs already uploaded in this file. It guards
                         // repeated UNIDs beyond appUidList, and it is filled by
                         // createCalenderItem.
-                        if (!m_objListOfAppt.Contains((object)(objCalenderRow["ApptUNID"].ToString())))
+                        if (!m_objListOfAppt.Contains(objCalenderRow["ApptUNID"].ToString()))
                         {
                             // Encrypted entries are not uploaded. They are only counted in
                             // m_iEncryptedCalendar.
@@ -3216,16 +3213,13 @@ namespace LotusToCloud
         /// </summary>
         private string[] getAttachmentPaths(string p_strAttachPaths)
         {
-            string[] strAttachPaths = null;
             try
             {
-                strAttachPaths = p_strAttachPaths.Split(';');
-                return strAttachPaths;
+                return p_strAttachPaths.Split(';');
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("NsfToEml class -> getAttachmentPaths() :  On " + ex.StackTrace + ex.Message);
-                strAttachPaths = null;
                 return null;
             }
         }
