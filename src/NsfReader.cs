@@ -40,10 +40,10 @@ namespace LotusToCloud
         string p_AttachmentPath;
         NotesDocument MailDoc;
         string FolderName;
-        string p_DestFolderName;
+        string m_DestFolderPath;
         int p_Cnt;
         int MAX_THREAD = 0;
-        int m_MailFeed = 0;
+        int m_PendingMailCnt = 0;
         public static int iRowCnt;
         public static int cnt;
         public static string form;
@@ -95,24 +95,24 @@ namespace LotusToCloud
                     DestFolderPath = Path.Combine(DestFolderPath, Path.GetFileNameWithoutExtension(SourceFileName) + "_NSF");
                     //---> Unmigrated mails
 
-                    string FolderName = Path.Combine(Application.StartupPath, "UnmigratedMails");
-                    if (!Directory.Exists(FolderName))
+                    string UnmigratedFolderPath = Path.Combine(Application.StartupPath, "UnmigratedMails");
+                    if (!Directory.Exists(UnmigratedFolderPath))
                     {
-                        Directory.CreateDirectory(FolderName);
+                        Directory.CreateDirectory(UnmigratedFolderPath);
                     }
                     // The timestamp uses '-' in place of ':', so it is valid in a folder name. It
                     // also gives each run its own unmigrated-mail folder, for example
                     // "box2013-03-05 10-00-00".
                     string FileCreatedOn = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");                  
                     string FileName = Path.GetFileNameWithoutExtension(m_strNSFFilePath);
-                    FolderName = FolderName + "\\" + Path.GetFileNameWithoutExtension(FileName) + FileCreatedOn;
-                    if (!Directory.Exists(FolderName))
+                    UnmigratedFolderPath = UnmigratedFolderPath + "\\" + Path.GetFileNameWithoutExtension(FileName) + FileCreatedOn;
+                    if (!Directory.Exists(UnmigratedFolderPath))
                     {
-                        Directory.CreateDirectory(FolderName);
+                        Directory.CreateDirectory(UnmigratedFolderPath);
                     }
                     // The per-run folder is published through ObjectHolder for use outside this
                     // class.
-                    ObjectHolder.CurrentFilePath = FolderName;
+                    ObjectHolder.CurrentFilePath = UnmigratedFolderPath;
                     //---->
 
                     createFolder(DestFolderPath);
@@ -380,7 +380,7 @@ namespace LotusToCloud
                     //Multi Threading for Mail Access
                     //ThreadPool.QueueUserWorkItem queues the request and immediately returns,
                     //the method is queued up for execution on the next available thread.
-                    m_MailFeed = AllDocumentIdLst.Count;
+                    m_PendingMailCnt = AllDocumentIdLst.Count;
                     cnt = 0;
                     // The event is created before queuing, so every worker signals the same
                     // instance that WaitOne blocks on below.
@@ -432,7 +432,7 @@ namespace LotusToCloud
             // path and is passed along with every mail for upload.
             FolderInformation = new Dictionary<string, string>();
             NotesDocument FolderDoc = null;
-            int intFolderDocCount = 0, isIndex = 0;
+            int intFolderDocCount = 0, iIndex = 0;
             String FolderName = null;
             string _CurrentFolderName = null;
             string DestPath = null;
@@ -457,8 +457,8 @@ namespace LotusToCloud
                             if ((Folder != null) && Folder.IsFolder && !Folder.Name.StartsWith("$") && !Folder.Name.StartsWith("("))
                             {
                                 FolderName = Folder.Name;
-                                String _arrFoldernameswithId = null;
-                                _arrFoldernameswithId = FolderName;
+                                String NotesFolderName = null;
+                                NotesFolderName = FolderName;
                                 if (cnt == 1)
                                 {
                                     _CurrentFolderName = Folder.Name;
@@ -469,7 +469,7 @@ namespace LotusToCloud
                                         // Dictionary.Add throws on a duplicate Notes folder name.
                                         // The foreach catch then logs the error and skips that
                                         // folder's mails.
-                                        FolderInformation.Add(_arrFoldernameswithId, Path.Combine(DestPath, _CurrentFolderName));
+                                        FolderInformation.Add(NotesFolderName, Path.Combine(DestPath, _CurrentFolderName));
                                         p_DestFolderPath = Path.Combine(DestPath, _CurrentFolderName);
                                     }
                                 }
@@ -481,7 +481,7 @@ namespace LotusToCloud
                                     if (!string.IsNullOrEmpty(FolderName))
                                     { 
                                         createFolder(Path.Combine(DestPath, FolderName), m_arrExcludedFolders);
-                                        FolderInformation.Add(_arrFoldernameswithId, Path.Combine(DestPath, FolderName));
+                                        FolderInformation.Add(NotesFolderName, Path.Combine(DestPath, FolderName));
                                         p_DestFolderPath = Path.Combine(DestPath, FolderName);
                                     }
                                 }
@@ -489,14 +489,14 @@ namespace LotusToCloud
                                 // account, because no mail upload would create it.
                                 if (Folder.AllEntries.Count == 0)
                                 {
-                                    m_objNsfToGoogle.CreateEmptyFolder(_arrFoldernameswithId, true,ObjectHolder.DomainName.Trim(), m_objMailItemService,UserName);
+                                    m_objNsfToGoogle.CreateEmptyFolder(NotesFolderName, true,ObjectHolder.DomainName.Trim(), m_objMailItemService,UserName);
                                 }
                                 // Get all the documents view
                                 FolderDoc = Folder.GetFirstDocument();
                                 if (FolderDoc != null)
                                 {
                                     intFolderDocCount = 0;
-                                    isIndex = 0;
+                                    iIndex = 0;
                                     ArrayList AllDocumentIdLst = null;
                                     if (Folder.AllEntries.Count > 0)
                                     {
@@ -504,7 +504,7 @@ namespace LotusToCloud
                                         AllDocumentIdLst = new ArrayList();
                                         try
                                         {
-                                            while (isIndex < intFolderDocCount)
+                                            while (iIndex < intFolderDocCount)
                                             {
                                                 if (FolderDoc != null)
                                                 {
@@ -541,7 +541,7 @@ namespace LotusToCloud
                                                 // one is released after the loop.
                                                 NotesDocument NSFDocument = FolderDoc;
                                                 FolderDoc = Folder.GetNextDocument(FolderDoc);
-                                                isIndex++;
+                                                iIndex++;
                                                 if (FolderDoc == null)
                                                 {
                                                     break;
@@ -562,7 +562,7 @@ namespace LotusToCloud
                                         try
                                         {
                                             //Multi Threading for Mail Access
-                                            m_MailFeed = AllDocumentIdLst.Count;
+                                            m_PendingMailCnt = AllDocumentIdLst.Count;
                                             for (int g = 0; g < AllDocumentIdLst.Count; g++)
                                             {
                                                 try
@@ -700,7 +700,7 @@ namespace LotusToCloud
                  // throws and returns null.
                  foreach (string strExcludeFolderName in FolderNames.Split(','))
                  {
-                     txtFolderName = strExcludeFolderName.Trim().ToString().ToUpper();
+                     txtFolderName = strExcludeFolderName.Trim().ToUpper();
                      excludedListedFolders.Add(txtFolderName);
                  }
                  return excludedListedFolders;
@@ -717,17 +717,17 @@ namespace LotusToCloud
          /// Get the Lotus mail viewpath
          /// </summary>
          /// <param name="ViewPath">what is the lotus mail viewpath</param> 
-         private string getViewInfo(string ViewPath,out string currentFoldName,out string previousFoldName,out int parentId)
+         private string getViewInfo(string ViewPath,out string currentFoldName,out string previousFoldName,out int iFolderDepth)
          {
              currentFoldName = null;
-             parentId = 0;
+             iFolderDepth = 0;
              String[] StrArrPath=null;
              String SearchTxt = "\\";
              int cnt, i;
              try
              {
-                 // parentId is the number of backslashes, which is the folder's nesting depth. For
-                 // example, "A\B\C" gives parentId 2, current "C" and previous "B". A name without
+                 // iFolderDepth is the number of backslashes, which is the folder's nesting depth. For
+                 // example, "A\B\C" gives iFolderDepth 2, current "C" and previous "B". A name without
                  // a backslash gives depth 0 and a null previous name.
                  if (ViewPath.Contains(@"\"))
                  {
@@ -739,14 +739,14 @@ namespace LotusToCloud
                              cnt = cnt + 1;
                          }
                      }
-                     parentId = cnt;
+                     iFolderDepth = cnt;
                      StrArrPath = ViewPath.Split('\\');
                      currentFoldName = StrArrPath[StrArrPath.Length - 1];
                      previousFoldName = StrArrPath[StrArrPath.Length - 2];
                  }
                  else
                  {
-                     parentId = 0;
+                     iFolderDepth = 0;
                      currentFoldName = ViewPath;
                      previousFoldName = null;
                  }
@@ -783,7 +783,7 @@ namespace LotusToCloud
                      // method reads the shared fields, not the thread's own work item.
                      p_AttachmentPath = threadinfo.m_AttachmentPath;
                      FolderName = threadinfo.m_CurrentFoldName;
-                     p_DestFolderName = threadinfo.m_DestFolderPath;
+                     m_DestFolderPath = threadinfo.m_DestFolderPath;
                      p_Cnt = threadinfo.m_iIndex;
                      p_Cnt++;
                     bool IsDeleted = MailDoc.IsDeleted;
@@ -1045,14 +1045,14 @@ namespace LotusToCloud
                         {
                             CopySendto = "";
                         }
-                        string InetBlindCopy = null;
+                        string BlindCopy = null;
                         string BCopySendto = null;
                         string S_BCCSendTo = null;
                         string temp_BCopySendTo = null;
 
                         for (int iBlindSendTo = 0; iBlindSendTo < ((object[])MailDoc.GetItemValue("BlindCopyTo")).Length; iBlindSendTo++)
                         {
-                            InetBlindCopy = ((object[])MailDoc.GetItemValue("BlindCopyTo"))[iBlindSendTo] as string;
+                            BlindCopy = ((object[])MailDoc.GetItemValue("BlindCopyTo"))[iBlindSendTo] as string;
                             break;
                         }
 
@@ -1095,7 +1095,7 @@ namespace LotusToCloud
                             BCopySendto = "";
                         }
                     
-                    object Prinicipal = ((object[])MailDoc.GetItemValue("Encrypt"))[0];
+                    object EncryptItem = ((object[])MailDoc.GetItemValue("Encrypt"))[0];
 
                           Subject = ((object[])MailDoc.GetItemValue("Subject"))[0] as string;
 
@@ -1209,7 +1209,6 @@ namespace LotusToCloud
                     //Get the Mail Content Data
                     string MailContentData = null;
                     string BodyType = null;
-                     string m_RichText = null;
                     string content = null;
 
                     content = ((object[])MailDoc.GetItemValue("Body"))[0].ToString();
@@ -1221,8 +1220,7 @@ namespace LotusToCloud
                     else
                     {
                         BodyType = "RICHTEXT";
-                        m_RichText = content;
-                        MailContentData = m_RichText;
+                        MailContentData = content;
                         content = null;
                     }
 
@@ -1260,8 +1258,8 @@ namespace LotusToCloud
                     {
                         modifiedDate = Received;
                     }
-                    int Attachsize = MailDoc.Size;
-                    string Size = Attachsize.ToString() + " KB";
+                    int DocSize = MailDoc.Size;
+                    string Size = DocSize.ToString() + " KB";
                     //Attachments
                    ArrayList Attachment = getMailAttachments(MailDoc, FolderName, p_AttachmentPath);
 
@@ -1398,12 +1396,12 @@ namespace LotusToCloud
                         {
                             if ((TempMailTime.Date >= m_ExportFilter.Email_ReceivedOn_From.Date) && (TempMailTime.Date <= m_ExportFilter.Email_ReceivedOn_To.Date))
                             {
-                                exportToEml(modifiedDate, TempMailTime, form, From, Sendto, CopySendto, BCopySendto, Subject, MailContentData, BodyType, IsDeleted, Attachment, Importance, DeliverPriority, FollowUpStatus, ReturnReceiptFlag, PostedDate, FDate, FTime, p_DestFolderName, p_Cnt, Encrypt, mailsize);
+                                exportToEml(modifiedDate, TempMailTime, form, From, Sendto, CopySendto, BCopySendto, Subject, MailContentData, BodyType, IsDeleted, Attachment, Importance, DeliverPriority, FollowUpStatus, ReturnReceiptFlag, PostedDate, FDate, FTime, m_DestFolderPath, p_Cnt, Encrypt, mailsize);
                             }
                         }
                         else
                         {
-                            exportToEml(modifiedDate, TempMailTime, form, From, Sendto, CopySendto, BCopySendto, Subject, MailContentData, BodyType, IsDeleted, Attachment, Importance, DeliverPriority, FollowUpStatus, ReturnReceiptFlag, PostedDate, FDate, FTime, p_DestFolderName, p_Cnt, Encrypt, mailsize);
+                            exportToEml(modifiedDate, TempMailTime, form, From, Sendto, CopySendto, BCopySendto, Subject, MailContentData, BodyType, IsDeleted, Attachment, Importance, DeliverPriority, FollowUpStatus, ReturnReceiptFlag, PostedDate, FDate, FTime, m_DestFolderPath, p_Cnt, Encrypt, mailsize);
                         }
                     }
                    }
@@ -1419,10 +1417,10 @@ namespace LotusToCloud
              {               
                  // Every queued item passes through this finally block exactly once, even when the
                  // document is not found or an exception is thrown. So the worker that brings
-                 // m_MailFeed down to zero is the last one, and only it signals the event the
+                 // m_PendingMailCnt down to zero is the last one, and only it signals the event the
                  // queuing thread is waiting on. Interlocked is needed because several pool
                  // threads decrement the counter at the same time.
-                 if (Interlocked.Decrement(ref m_MailFeed) == 0)
+                 if (Interlocked.Decrement(ref m_PendingMailCnt) == 0)
                  {
                      m_ResetEvent.Set();                   
                  }
@@ -1450,11 +1448,11 @@ namespace LotusToCloud
         
             if (From.Contains("/O="))
             {
-                From = From.Split('/')[0].ToString();
+                From = From.Split('/')[0];
             }
             if (From.Contains("/OU="))
             {
-                From = From.Split('/')[0].ToString();
+                From = From.Split('/')[0];
             }
              return From;
          }
@@ -1490,9 +1488,8 @@ namespace LotusToCloud
         /// </summary>
         /// <param name="p_DestFoldPath">Destination folder path of the eml file</param>
         /// <param name="f_arrLstOfAttachments">Extracted attachment files</param>
-        public void exportToEml(string Received, DateTime DeliveredDate, string form, string From, string SendTo, string CopyTo, string BlindCopyTo, string Subject, string Body, string bodyFormat, bool IsDeleted, ArrayList f_arrLstOfAttachments, string Empty, int DeliveryPriority, string FollowUpStatus, int ReturnReceiptStatus, DateTime PostedDate, DateTime FollowUpDate, DateTime FollowUpTime, string p_DestFoldPath, int p_Cnt, bool IsEncrypted, int m_Size)
+        public void exportToEml(string Received, DateTime DeliveredDate, string form, string From, string SendTo, string CopyTo, string BlindCopyTo, string Subject, string Body, string bodyFormat, bool IsDeleted, ArrayList f_arrLstOfAttachments, string Importance, int DeliveryPriority, string FollowUpStatus, int ReturnReceiptStatus, DateTime PostedDate, DateTime FollowUpDate, DateTime FollowUpTime, string p_DestFoldPath, int p_Cnt, bool IsEncrypted, int mailsize)
         {
-            int mailsize=m_Size;
             // The sizes of this mail's attachments: several pool threads save mails at once.
             long TotalLength = 0;
             bool IsBigSizeAttachment = false;
@@ -1592,19 +1589,19 @@ namespace LotusToCloud
                             // "report.system.txt" is never attached.
                             if (!f_arrLstOfAttachments[i].ToString().Contains(".vxd") && !f_arrLstOfAttachments[i].ToString().Contains(".sys") && !f_arrLstOfAttachments[i].ToString().Contains(".lib"))
                             {
-                                FileInfo fl = new FileInfo(f_arrLstOfAttachments[i].ToString());
-                                long siz = fl.Length;
+                                FileInfo AttachmentFile = new FileInfo(f_arrLstOfAttachments[i].ToString());
+                                long lSize = AttachmentFile.Length;
                                 objChEmail.AddFileAttachment(f_arrLstOfAttachments[i].ToString());
-                                // siz is a long compared with a double literal. Any single
+                                // lSize is a long compared with a double literal. Any single
                                 // attachment above the threshold marks the whole mail as too big,
                                 // and it is then saved with the excluded-mail prefix.
-                                if (siz > 2181038.08)
+                                if (lSize > 2181038.08)
                                 {
                                     IsBigSizeAttachment = true;
                                 }
                                 // Only attachments that passed the extension check and were added
                                 // count toward the total that picks the file name below.
-                                TotalLength += siz;
+                                TotalLength += lSize;
                             }
                             
                         }
@@ -1864,7 +1861,7 @@ namespace LotusToCloud
         {
             try
             {
-                Boolean Flag=false;
+                Boolean bIsExcluded=false;
                 string[] p_arrFolderPath=p_FolderPath.Split('\\');
                 string MainFolderName=Path.GetFileNameWithoutExtension(p_FolderPath);
 
@@ -1879,12 +1876,12 @@ namespace LotusToCloud
                         {
                             if (ExcludedFolders.Contains(p_path.ToUpper()))
                             {
-                                Flag = true;
+                                bIsExcluded = true;
                                 break;
                             }
                         }
 
-                        if (Flag == false)
+                        if (bIsExcluded == false)
                         {
                             if (!Directory.Exists(p_FolderPath))
                             {
@@ -1914,7 +1911,7 @@ namespace LotusToCloud
          private string readRegistry()
          {
              String ReturnLotusNotesVer = null;
-             String LotusNotesVer = "Lotus.NotesSession\\CurVer";
+             String CurVerKeyPath = "Lotus.NotesSession\\CurVer";
              RegistryKey objKey;
              string[] valname;
              string name;
@@ -1924,7 +1921,7 @@ namespace LotusToCloud
                  // The first value under the CurVer key, usually the default one, gives the ProgID
                  // string used to choose the interop assembly. A missing key returns null, which
                  // selects the default assembly.
-                 objKey = Registry.ClassesRoot.OpenSubKey(LotusNotesVer);
+                 objKey = Registry.ClassesRoot.OpenSubKey(CurVerKeyPath);
                  if (objKey == null)
                  {
                      return ReturnLotusNotesVer;
@@ -1952,45 +1949,45 @@ namespace LotusToCloud
         {
             try
             {
-                Assembly loadDominoAssembly=null;
+                Assembly DominoAssembly=null;
                 // The interop assembly is loaded from a subfolder of the application folder that
                 // matches the installed Notes version. Unknown versions use Assembly\Default.
                 switch (m_LotusNotesVer)
                 {
                     case "Lotus.NotesSession.6.5":
-                        loadDominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\6.5\\Interop.Domino.dll"));
+                        DominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\6.5\\Interop.Domino.dll"));
                         break;
                     case "Lotus.NotesSession.6.53":
-                        loadDominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\6.53\\Interop.Domino.dll"));
+                        DominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\6.53\\Interop.Domino.dll"));
                         break;
                     case "Lotus.NotesSession.7.0":
-                        loadDominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\7.0\\Interop.Domino.dll"));
+                        DominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\7.0\\Interop.Domino.dll"));
                         break;
                     default:
-                        loadDominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\Default\\Interop.Domino.dll"));
+                        DominoAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly\\Default\\Interop.Domino.dll"));
                         break;
                 }
                 
-                Type[] dominoAPIList = loadDominoAssembly.GetTypes();
+                Type[] dominoAPIList = DominoAssembly.GetTypes();
                 //iterate the Domino assembly contents
-                Type DominoHook = null;
-                string result = null;
+                Type NotesSessionType = null;
+                string NotesPassword = null;
                 //get the NotesSessionClass type
-                foreach (Type tip in dominoAPIList)
+                foreach (Type DominoType in dominoAPIList)
                 {
                     // The session type is found by its name in the loaded assembly. If it is
-                    // absent, DominoHook stays null, CreateInstance throws, and the session is
+                    // absent, NotesSessionType stays null, CreateInstance throws, and the session is
                     // left unset, so later GetDatabase calls fail inside Convert's catch.
-                    if (tip.Name == "NotesSessionClass")
+                    if (DominoType.Name == "NotesSessionClass")
                     {
-                        DominoHook = tip;
+                        NotesSessionType = DominoType;
                         break;
                     }
                 }
                 //instantiate the session class
-                m_LotesNotesSession = (NotesSession)Activator.CreateInstance(DominoHook);
+                m_LotesNotesSession = (NotesSession)Activator.CreateInstance(NotesSessionType);
                 //initialize the session
-                m_LotesNotesSession.Initialize(result);
+                m_LotesNotesSession.Initialize(NotesPassword);
             }
             catch (System.Exception Ex)
             {
