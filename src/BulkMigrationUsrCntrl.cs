@@ -45,7 +45,7 @@ namespace LotusToCloud
 
         bool m_bIsSpecialChar = false;
         private bool m_bIsDuplicate;
-        bool IsValidChar = false;
+        bool IsInvalidChar = false;
         bool IsPasswordSet = false;
         bool f_bIsPasswordEmpty = false;
         bool IsFirstTime = true;
@@ -282,14 +282,14 @@ namespace LotusToCloud
                 m_strOptionSelected = p_strOptionSelected;
 
                 SerializeBulkMigrationClass objDeserClass = null;
-                System.IO.Stream objFileStreamOut = null;
+                System.IO.Stream objFileStreamIn = null;
                 if (File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")))
                 {
-                    objFileStreamOut = System.IO.File.Open(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "MaintainBulkData.lnf"), System.IO.FileMode.Open);
+                    objFileStreamIn = System.IO.File.Open(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "MaintainBulkData.lnf"), System.IO.FileMode.Open);
                 }
                 BinaryFormatter objBinaryFormatter = new BinaryFormatter();
-                objDeserClass = ((SerializeBulkMigrationClass)objBinaryFormatter.Deserialize(objFileStreamOut));
-                objFileStreamOut.Close();
+                objDeserClass = ((SerializeBulkMigrationClass)objBinaryFormatter.Deserialize(objFileStreamIn));
+                objFileStreamIn.Close();
                 m_bIsDemoVersion = objDeserClass.b_isDemoVer;
                 m_objSelNsfDataTable = null;
 
@@ -358,9 +358,9 @@ namespace LotusToCloud
                     return;
                 }
 
-                bool sCharUserName = checkMailBoxNames();
+                bool bIsMailboxNameEmpty = checkMailBoxNames();
 
-                if (sCharUserName)
+                if (bIsMailboxNameEmpty)
                 {
                     PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter the User Name and Password for each file.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.INFORMATION);
                     lblConnectionStatus.Visible = false;
@@ -495,19 +495,19 @@ namespace LotusToCloud
                 #region serialization
 
 
-                SerializeBulkMigrationClass objMailboxComentities = new SerializeBulkMigrationClass();
-                objMailboxComentities.b_isDemoVer = m_bIsDemoVersion;
-                objMailboxComentities.objSelNsfDataTable = this.m_objSelNsfDataTable;
+                SerializeBulkMigrationClass objSerClass = new SerializeBulkMigrationClass();
+                objSerClass.b_isDemoVer = m_bIsDemoVersion;
+                objSerClass.objSelNsfDataTable = this.m_objSelNsfDataTable;
                 if ("NsfToGoogleApps" == FilterUsrCntrl.m_strOptionSelected)
                 {
-                    objMailboxComentities.objLstOfNsf = selectedNSF;
+                    objSerClass.objLstOfNsf = selectedNSF;
                 }
                 else if ("OutlookToGoogleApps" == FilterUsrCntrl.m_strOptionSelected)
                 {
-                    objMailboxComentities.objLstOfNsf = selectedPST;
+                    objSerClass.objLstOfNsf = selectedPST;
                 }
-                objMailboxComentities.DomainName = this.txtDomainName.Text;
-                objMailboxComentities.objInavalidDataTable = this.m_objInavalidDataTable;
+                objSerClass.DomainName = this.txtDomainName.Text;
+                objSerClass.objInavalidDataTable = this.m_objInavalidDataTable;
 
                 if (File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")))
                 {
@@ -515,7 +515,7 @@ namespace LotusToCloud
                 }
                 System.IO.Stream objFileStreamOut = System.IO.File.Open(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "MaintainBulkData.lnf"), System.IO.FileMode.Create);
                     BinaryFormatter objBinaryFormatter = new BinaryFormatter();
-                    objBinaryFormatter.Serialize(objFileStreamOut, objMailboxComentities);
+                    objBinaryFormatter.Serialize(objFileStreamOut, objSerClass);
                     objFileStreamOut.Close();
 
                 #endregion
@@ -566,12 +566,12 @@ namespace LotusToCloud
                         service.setUserCredentials(UserCrdentials, objGridViewRw.Cells[2].Value.ToString().Trim());
                         string token = service.QueryAuthenticationToken();
                         UserCrdentials = null;
-                        ContactsService service1 = new ContactsService("");
+                        ContactsService tokenService = new ContactsService("");
 
-                        service1.SetAuthenticationToken(token);
+                        tokenService.SetAuthenticationToken(token);
 
                         Uri contactsUri = ContactsQuery.CreateContactsUri("default");
-                        service1.Query(new ContactsQuery(contactsUri));
+                        tokenService.Query(new ContactsQuery(contactsUri));
 
                         m_objSelNsfDataTable.Rows.Add(new object[] { objGridViewRw.Cells[0].Value.ToString().Trim(), objGridViewRw.Cells[1].Value.ToString().Trim(), objGridViewRw.Cells[2].Value.ToString().Trim() });
 
@@ -717,14 +717,14 @@ namespace LotusToCloud
             bool bResult = false;
             try
             {
-                string st = null;
+                string strMailboxName = null;
                 string pwd = null;
                 f_bIsPasswordEmpty = false;
                 foreach (DataGridViewRow objGridViewRw in NSfGridView.Rows)
                 {
 
-                    st = objGridViewRw.Cells[1].Value as string;
-                    if (string.IsNullOrEmpty(st))
+                    strMailboxName = objGridViewRw.Cells[1].Value as string;
+                    if (string.IsNullOrEmpty(strMailboxName))
                     {
                         bResult = true;
                     }
@@ -746,7 +746,7 @@ namespace LotusToCloud
                         || objGridViewRw.Cells[1].Value.ToString().Contains(".") || objGridViewRw.Cells[1].Value.ToString().Contains("[") || objGridViewRw.Cells[1].Value.ToString().Contains("]")
                         || objGridViewRw.Cells[1].Value.ToString().Contains("{") || objGridViewRw.Cells[1].Value.ToString().Contains("}") || objGridViewRw.Cells[1].Value.ToString().Contains(";"))
                     {
-                        IsValidChar = true;
+                        IsInvalidChar = true;
                     }
 
                 }
@@ -841,17 +841,17 @@ namespace LotusToCloud
                 }
 
                 string DirectoryName = NSFFolderBrowserDialog.SelectedPath;
-                string[] mydir;                
+                string[] arrFiles;                
                 if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    mydir = Directory.GetFiles(DirectoryName, "*.nsf", SearchOption.AllDirectories);
+                    arrFiles = Directory.GetFiles(DirectoryName, "*.nsf", SearchOption.AllDirectories);
                 }
                 else
                 {
-                    mydir = Directory.GetFiles(DirectoryName, "*.pst", SearchOption.AllDirectories);
+                    arrFiles = Directory.GetFiles(DirectoryName, "*.pst", SearchOption.AllDirectories);
                 }
                 bool IsItemAlreadyExists;
-                foreach (string nsfItem in mydir)
+                foreach (string nsfItem in arrFiles)
                 {
                     IsItemAlreadyExists = false;
                     foreach (DataGridViewRow objGridViewRw in NSfGridView.Rows)
@@ -910,9 +910,9 @@ namespace LotusToCloud
                     DataGridViewRow objGridViewRw = NSfGridView.Rows[rCnt];
                     if (rowIndex.Contains(rCnt))
                     {
-                        string arrNSF = objGridViewRw.Cells[0].Value as string;
-                        selectedNSF.Remove(arrNSF);
-                        selectedPST.Remove(arrNSF);
+                        string strFilePath = objGridViewRw.Cells[0].Value as string;
+                        selectedNSF.Remove(strFilePath);
+                        selectedPST.Remove(strFilePath);
 
                         NSfGridView.Rows.RemoveAt(rCnt);
                         NSfGridView.Refresh();
@@ -921,7 +921,7 @@ namespace LotusToCloud
                         // for re-entry the grid shows only those, while the table keeps the valid ones.
                         foreach (DataRow objSelRow in m_objSelNsfDataTable.Select())
                         {
-                            if (objSelRow[0].ToString() == arrNSF)
+                            if (objSelRow[0].ToString() == strFilePath)
                             {
                                 objSelRow.Delete();
                             }
@@ -1391,7 +1391,7 @@ namespace LotusToCloud
 
                         sReader.Close();
 
-                        string xx = webRes.StatusCode.ToString();
+                        string strStatusCode = webRes.StatusCode.ToString();
 
                         webRes.Close();
 
@@ -1445,10 +1445,10 @@ namespace LotusToCloud
                 {
                     e.Paint(e.CellBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentBackground | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus | DataGridViewPaintParts.SelectionBackground);
                     Graphics graphics = e.Graphics;
-                    string text = null;
+                    string strPassword = null;
                     try
                     {
-                        text = (string)e.Value;
+                        strPassword = (string)e.Value;
                     }
                     catch (Exception ex)
                     {
@@ -1456,13 +1456,13 @@ namespace LotusToCloud
                         m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellPainting() : Inner : " + ex.StackTrace);
                         return;
                     }
-                    string message = "";
-                    for (int i = 0; i < text.Length; i++)
+                    string strMask = "";
+                    for (int i = 0; i < strPassword.Length; i++)
                     {
-                        message += "*";
+                        strMask += "*";
                     }
 
-                    graphics.DrawString(message, this.Font, Brushes.Black, e.CellBounds);
+                    graphics.DrawString(strMask, this.Font, Brushes.Black, e.CellBounds);
                     e.Handled = true;
                 }
             }

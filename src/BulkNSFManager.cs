@@ -43,19 +43,19 @@ namespace LotusToCloud
         {
             try
             {
-                ExportFilterOptions p_objExportFilter = (ExportFilterOptions)threadData;
+                ExportFilterOptions objExportFilter = (ExportFilterOptions)threadData;
                 // Selects every item type for bulk export; the deleted and sent folders and all
                 // date filters are turned off below.
-                p_objExportFilter.MailSelected = true;
-                p_objExportFilter.CalendarSelected = true;
-                p_objExportFilter.ContactSelected = true;
-                p_objExportFilter.ToDoSelected = true;
+                objExportFilter.MailSelected = true;
+                objExportFilter.CalendarSelected = true;
+                objExportFilter.ContactSelected = true;
+                objExportFilter.ToDoSelected = true;
                 
-                p_objExportFilter.Email_DeletedItems = false;
-                p_objExportFilter.Email_SentItems = false;
-                p_objExportFilter.EmailDateFilter = false;
-                p_objExportFilter.CalendarDateFilter = false  ;
-                p_objExportFilter.ToDoDateFilter = false;
+                objExportFilter.Email_DeletedItems = false;
+                objExportFilter.Email_SentItems = false;
+                objExportFilter.EmailDateFilter = false;
+                objExportFilter.CalendarDateFilter = false  ;
+                objExportFilter.ToDoDateFilter = false;
             }
             catch (Exception ex)
             {
@@ -82,9 +82,9 @@ namespace LotusToCloud
                 }
                 else if (OptionUsrControls.m_strOptionSelected == "OutlookToGoogleApps")
                 {
-                    LotusToCloud.OutlookToGoogleApps m_objNsfToEml1;
-                    m_objNsfToEml1 = new OutlookToGoogleApps(p_objExportFilter);
-                    m_objNsfToEml1.convertPSTToEml(p_strSourceNsfPath, p_objStatusReport, UserName, Password, mailCheck, contactCheck, calendarCheck);
+                    LotusToCloud.OutlookToGoogleApps objOutlookToGoogleApps;
+                    objOutlookToGoogleApps = new OutlookToGoogleApps(p_objExportFilter);
+                    objOutlookToGoogleApps.convertPSTToEml(p_strSourceNsfPath, p_objStatusReport, UserName, Password, mailCheck, contactCheck, calendarCheck);
                 }
 
             }
