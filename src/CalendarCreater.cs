@@ -125,31 +125,31 @@ namespace LotusToCloud
 
                 string recuranceDateEnding1 = null;
 
-                string FREQueen = null;
+                string FREQ = null;
 
-                string BYDAYry = null;
+                string BYDAY = null;
 
-                string UNTILil = null;
+                string UNTIL = null;
 
-                string WKSTst = null;
+                string WKST = null;
 
-                string BYMONTHDAYhday = null;
+                string BYMONTHDAY = null;
 
-                string BYYEARDAYday = null;
+                string BYYEARDAY = null;
 
-                string BYWEEKNObknumber = null;
+                string BYWEEKNO = null;
 
-                string BYMONTHth = null;
+                string BYMONTH = null;
 
-                string BYSETPOSpos = null;
+                string BYSETPOS = null;
 
                 string BYMINUTE = null;
 
                 string BYHOUR = null;
 
-                string COUNTount = null;
+                string COUNT = null;
 
-                string INTERVALerval = null;
+                string INTERVAL = null;
 
                 string[] wordstemp = null;
 
@@ -157,9 +157,9 @@ namespace LotusToCloud
 
                 string RepeatInterval = null;
 
-                string Timetemp = null;
+                string RecuranceStartTime = null;
 
-                string Timetemp1 = null;
+                string RecuranceEndTime = null;
 
                 // All four date columns are cast directly, so a DBNull in any of them throws and
                 // lands in the catch block, which returns null.
@@ -171,7 +171,7 @@ namespace LotusToCloud
 
                 DateTime RepeatForDate = (DateTime)objDataRow["RepeatDates"];
 
-                object IsForever = objDataRow["RepeatHow"];
+                object RepeatHow = objDataRow["RepeatHow"];
 
                 // Splitting ToString() on spaces and then on '/' takes a month/day/year short
                 // date followed by a time, so the dates are written in the en-US form.
@@ -248,12 +248,12 @@ namespace LotusToCloud
                 // which matches the VALUE=DATE form written in CreateRucurData.
                 if (!IsAllDay)
                 {
-                    Timetemp = CreateTimeValue((DateTime)objDataRow["StartTime"]);
-                    Timetemp1 = CreateTimeValue((DateTime)objDataRow["EndTime"]);
+                    RecuranceStartTime = CreateTimeValue((DateTime)objDataRow["StartTime"]);
+                    RecuranceEndTime = CreateTimeValue((DateTime)objDataRow["EndTime"]);
                     // The UNTIL time always comes from RepeatInstEndDateTime, even when the UNTIL
                     // date was taken from RepeatDates or RepeatUntil.
                     string RecuranceUntilTime = CreateUntillTimeValue(RepeatInstEndDateTime);
-                    recuranceData = (recuranceData + "T" + Timetemp).Trim();
+                    recuranceData = (recuranceData + "T" + RecuranceStartTime).Trim();
                     // For AppointmentType "1", DTEND is set equal to DTSTART, so the event has no
                     // duration. For any other type, DTEND is the start date combined with EndTime.
                     if (objDataRow["AppointmentType"].ToString() == "1")
@@ -262,7 +262,7 @@ namespace LotusToCloud
                     }
                     else
                     {
-                        recuranceDate = (recuranceDate + "T" + Timetemp1).Trim();
+                        recuranceDate = (recuranceDate + "T" + RecuranceEndTime).Trim();
                     }
                     recuranceDateEnding = (recuranceDateEnding + "T" + RecuranceUntilTime).Trim();
 
@@ -294,14 +294,14 @@ namespace LotusToCloud
                 {
                     case "D":
                         
-                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
                         break;
 
                     case "W":
-                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
                         if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
                         {
-                            BYDAYry = GetWeeklyMultipleBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
+                            BYDAY = GetWeeklyMultipleBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
                             // Weekly rules with an interval greater than 1 are not written as an
                             // RRULE. The dates in RepeateDateCollection are posted individually
                             // instead. Convert.ToInt16 of a null RepeatInterval gives 0, so no
@@ -315,30 +315,30 @@ namespace LotusToCloud
                         break;
 
                     case "MD":
-                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
                         if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
                         {
 
                             // The source uses ';' between day numbers, while RRULE uses ','. For
                             // example, "1;15" becomes "1,15".
-                            BYMONTHDAYhday = (objDataRow["RepeatAdjust"].ToString()).Replace(";", ",");
+                            BYMONTHDAY = (objDataRow["RepeatAdjust"].ToString()).Replace(";", ",");
                         }
                         break;
 
                     case "MP":
-                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
                         if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
                         {
-                            BYDAYry = GetMPBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
+                            BYDAY = GetMPBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
                         }
                         break;
 
                     case "Y":
-                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
                         break;
 
                     case "YD":
-                        FREQueen = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                        FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
                         break;
 
                     case "C":
@@ -356,13 +356,13 @@ namespace LotusToCloud
                 {
                     for(int i = 0;i < DatesTemp.Length;i++)
                     {
-                        if (!string.IsNullOrEmpty(DatesTemp[i].ToString()))
+                        if (!string.IsNullOrEmpty(DatesTemp[i]))
                         {
                             CalendarMigration objMigration = new CalendarMigration(m_objDataRow);
                             // Start and end are given the same parsed date, so each posted
                             // occurrence has no duration. Empty pieces, such as the one after a
                             // trailing ';', are skipped.
-                            objMigration.CreateNonRecurranceItem(Convert.ToDateTime(DatesTemp[i].ToString()), Convert.ToDateTime(DatesTemp[i].ToString()),obj_CalendarService,UserName);
+                            objMigration.CreateNonRecurranceItem(Convert.ToDateTime(DatesTemp[i]), Convert.ToDateTime(DatesTemp[i]),obj_CalendarService,UserName);
                         }
                     }
                     return null;
@@ -371,7 +371,7 @@ namespace LotusToCloud
                 // The order of arguments matters. recuranceData is passed as DTSTART,
                 // recuranceDate as DTEND, and the always-null recuranceDateEnding1 fills the
                 // RecuranceData slot, which the callee overwrites anyway.
-                recuranceDate = CreateRucurData(recuranceData, recuranceDate, FREQueen, BYDAYry, recuranceDateEnding, recuranceDateEnding1, WKSTst, BYMONTHDAYhday, BYYEARDAYday, BYWEEKNObknumber, BYMONTHth, BYSETPOSpos, BYMINUTE, BYHOUR, COUNTount, RepeatInterval, IsAllDay);
+                recuranceDate = CreateRucurData(recuranceData, recuranceDate, FREQ, BYDAY, recuranceDateEnding, recuranceDateEnding1, WKST, BYMONTHDAY, BYYEARDAY, BYWEEKNO, BYMONTH, BYSETPOS, BYMINUTE, BYHOUR, COUNT, RepeatInterval, IsAllDay);
 
 
 
@@ -400,85 +400,85 @@ namespace LotusToCloud
             // pieces.
             try
             {
-                string[] Timecomponentemp = TimeValue.ToString(m_objUSCulture).Split(' ');
+                string[] TimeParts = TimeValue.ToString(m_objUSCulture).Split(' ');
 
                 string Timecomponent = null;
 
-                string Timecomponenttemp = null;
+                string Hour = null;
 
-                string Timecomponent1 = Timecomponentemp[1];
+                string TimePart = TimeParts[1];
 
-                string Timecomponent2 = Timecomponentemp[2];
+                string AmPm = TimeParts[2];
 
-                string[] Timetemp = Timecomponent1.Split(':');
+                string[] HourMinuteSecond = TimePart.Split(':');
 
-                if (Timecomponent2 == "AM")
+                if (AmPm == "AM")
                 {
                     // 12 AM is midnight, hour 00.
-                    Timecomponenttemp = Timetemp[0].ToString() == "12" ? "00" : Timetemp[0].ToString();
+                    Hour = HourMinuteSecond[0] == "12" ? "00" : HourMinuteSecond[0];
 
-                    if (Timecomponenttemp.Length == 1)
+                    if (Hour.Length == 1)
                     {
-                        Timecomponenttemp = ("0" + Timecomponenttemp).Trim();
+                        Hour = ("0" + Hour).Trim();
                     }
 
-                    Timecomponent = (Timecomponenttemp + Timetemp[1].ToString() + Timetemp[2].ToString() + "Z").Trim();
+                    Timecomponent = (Hour + HourMinuteSecond[1] + HourMinuteSecond[2] + "Z").Trim();
                 }
                 else
                 {
-                    switch (Timetemp[0].ToString())
+                    switch (HourMinuteSecond[0])
                     {
 
                         case "1":
-                            Timecomponenttemp = "13";
+                            Hour = "13";
                             break;
 
                         case "2":
-                            Timecomponenttemp = "14";
+                            Hour = "14";
                             break;
 
                         case "3":
-                            Timecomponenttemp = "15";
+                            Hour = "15";
                             break;
 
                         case "4":
-                            Timecomponenttemp = "16";
+                            Hour = "16";
                             break;
 
                         case "5":
-                            Timecomponenttemp = "17";
+                            Hour = "17";
                             break;
 
                         case "6":
-                            Timecomponenttemp = "18";
+                            Hour = "18";
                             break;
 
                         case "7":
-                            Timecomponenttemp = "19";
+                            Hour = "19";
                             break;
 
                         case "8":
-                            Timecomponenttemp = "20";
+                            Hour = "20";
                             break;
 
                         case "9":
-                            Timecomponenttemp = "21";
+                            Hour = "21";
                             break;
 
                         case "10":
-                            Timecomponenttemp = "22";
+                            Hour = "22";
                             break;
 
                         case "11":
-                            Timecomponenttemp = "23";
+                            Hour = "23";
                             break;
                         // 12 PM is noon, so it stays at 12, while hours 1 to 11 PM add 12.
                         case "12":
-                            Timecomponenttemp = "12";
+                            Hour = "12";
                             break;
                     }
 
-                    Timecomponent = (Timecomponenttemp + Timetemp[1].ToString() + Timetemp[2].ToString() + "Z").Trim();
+                    Timecomponent = (Hour + HourMinuteSecond[1] + HourMinuteSecond[2] + "Z").Trim();
 
                 }
 
@@ -506,83 +506,83 @@ namespace LotusToCloud
         {
             try
             {
-                string[] TimecomponentEnding = RecuranceDate.ToString(m_objUSCulture).Split(' ');
-                string TimecomponentEnding2 = null;
-                string TimecomponentEnding1 = null;
-                string TimecomponentEnding3 = TimecomponentEnding[1];
+                string[] UntilTimeParts = RecuranceDate.ToString(m_objUSCulture).Split(' ');
+                string UntilTimeComponent = null;
+                string UntilHour = null;
+                string UntilTimePart = UntilTimeParts[1];
 
-                string TimecomponentEnding4 = TimecomponentEnding[2];
+                string UntilAmPm = UntilTimeParts[2];
 
-                string[] TimetempEnding = TimecomponentEnding3.Split(':');
+                string[] UntilHourMinuteSecond = UntilTimePart.Split(':');
 
-                if (TimecomponentEnding4 == "AM")
+                if (UntilAmPm == "AM")
                 {
-                    TimecomponentEnding1 = TimetempEnding[0].ToString() == "12" ? "00" : TimetempEnding[0].ToString();
-                    if (TimecomponentEnding1.Length == 1)
+                    UntilHour = UntilHourMinuteSecond[0] == "12" ? "00" : UntilHourMinuteSecond[0];
+                    if (UntilHour.Length == 1)
                     {
-                        TimecomponentEnding1 = ("0" + TimecomponentEnding1).Trim();
+                        UntilHour = ("0" + UntilHour).Trim();
                     }
 
-                    TimetempEnding[2] = "00Z";
-                    TimecomponentEnding2 = (TimecomponentEnding1 + TimetempEnding[1].ToString() + TimetempEnding[2].ToString()).Trim();
+                    UntilHourMinuteSecond[2] = "00Z";
+                    UntilTimeComponent = (UntilHour + UntilHourMinuteSecond[1] + UntilHourMinuteSecond[2]).Trim();
                 }
                 else
                 {
-                    switch (TimetempEnding[0].ToString())
+                    switch (UntilHourMinuteSecond[0])
                     {
 
                         case "1":
-                            TimecomponentEnding1 = "13";
+                            UntilHour = "13";
                             break;
 
                         case "2":
-                            TimecomponentEnding1 = "14";
+                            UntilHour = "14";
                             break;
 
                         case "3":
-                            TimecomponentEnding1 = "15";
+                            UntilHour = "15";
                             break;
 
                         case "4":
-                            TimecomponentEnding1 = "16";
+                            UntilHour = "16";
                             break;
 
                         case "5":
-                            TimecomponentEnding1 = "17";
+                            UntilHour = "17";
                             break;
 
                         case "6":
-                            TimecomponentEnding1 = "18";
+                            UntilHour = "18";
                             break;
 
                         case "7":
-                            TimecomponentEnding1 = "19";
+                            UntilHour = "19";
                             break;
 
                         case "8":
-                            TimecomponentEnding1 = "20";
+                            UntilHour = "20";
                             break;
 
                         case "9":
-                            TimecomponentEnding1 = "21";
+                            UntilHour = "21";
                             break;
 
                         case "10":
-                            TimecomponentEnding1 = "22";
+                            UntilHour = "22";
                             break;
 
                         case "11":
-                            TimecomponentEnding1 = "23";
+                            UntilHour = "23";
                             break;
                         case "12":
-                            TimecomponentEnding1 = "12";
+                            UntilHour = "12";
                             break;
                     }
 
-                    TimecomponentEnding2 = (TimecomponentEnding1 + TimetempEnding[1].ToString() + TimetempEnding[2].ToString() + "Z").Trim();
+                    UntilTimeComponent = (UntilHour + UntilHourMinuteSecond[1] + UntilHourMinuteSecond[2] + "Z").Trim();
 
                 }
-                return TimecomponentEnding2;
+                return UntilTimeComponent;
             }
             catch (Exception ex)
             {
@@ -618,11 +618,11 @@ namespace LotusToCloud
                         if (Days[i].Contains("5."))
                             {
                                 BYDAy = "4" + CalculateWeeklyBDAy(temp[1]);
-                                BYDAy = BYDAy + "," + temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                                BYDAy = BYDAy + "," + temp[0] + CalculateWeeklyBDAy(temp[1]);
                             }
                         else
                         {
-                            BYDAy = temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                            BYDAy = temp[0] + CalculateWeeklyBDAy(temp[1]);
                         }
                     }
                     else
@@ -630,11 +630,11 @@ namespace LotusToCloud
                         if (Days[i].Contains("5."))
                         {
                             BYDAy = BYDAy + ",4" + CalculateWeeklyBDAy(temp[1]);
-                            BYDAy = BYDAy + "," + temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                            BYDAy = BYDAy + "," + temp[0] + CalculateWeeklyBDAy(temp[1]);
                         }
                         else
                         {
-                            BYDAy = BYDAy + "," + temp[0].ToString() + CalculateWeeklyBDAy(temp[1]);
+                            BYDAy = BYDAy + "," + temp[0] + CalculateWeeklyBDAy(temp[1]);
                         }
                     }
                 }
@@ -687,9 +687,9 @@ namespace LotusToCloud
         /// <summary>
         /// method for calculating weekly BDAY in case od nsf ot google and vice versa
         /// </summary>
-        /// <param name="String1"></param>
+        /// <param name="DayNumber"></param>
         /// <returns></returns>
-        private string CalculateWeeklyBDAy(string String1)
+        private string CalculateWeeklyBDAy(string DayNumber)
         {
 
             string BYDAy = null;
@@ -700,7 +700,7 @@ namespace LotusToCloud
 
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    switch (String1)
+                    switch (DayNumber)
                     {
                         case "0": BYDAy = "SU";
                             break;
@@ -723,7 +723,7 @@ namespace LotusToCloud
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
-                    switch (String1)
+                    switch (DayNumber)
                     {
                         case "1": BYDAy = "SU";
                             break;
@@ -793,34 +793,34 @@ namespace LotusToCloud
         /// <summary>
         /// Method to get date part of recurrance calendar item
         /// </summary>
-        /// <param name="DTSTART"></param>
-        /// <param name="wordstemp"></param>
+        /// <param name="DateValue"></param>
+        /// <param name="DateParts"></param>
         /// <returns></returns>
-        private static string CreateDateValue(string DTSTART, string[] wordstemp)
+        private static string CreateDateValue(string DateValue, string[] DateParts)
         {
             try
             {
-                if (wordstemp[0].Length < 2)
+                if (DateParts[0].Length < 2)
                 {
-                    wordstemp[0] = "0" + wordstemp[0];
-                    DTSTART = wordstemp[2] + wordstemp[0];
+                    DateParts[0] = "0" + DateParts[0];
+                    DateValue = DateParts[2] + DateParts[0];
                 }
                 else
                 {
-                    DTSTART = wordstemp[2] + wordstemp[0];
+                    DateValue = DateParts[2] + DateParts[0];
                 }
 
-                if (wordstemp[1].Length < 2)
+                if (DateParts[1].Length < 2)
                 {
-                    wordstemp[1] = "0" + wordstemp[1];
-                    DTSTART += wordstemp[1];
+                    DateParts[1] = "0" + DateParts[1];
+                    DateValue += DateParts[1];
                 }
                 else
                 {
-                    DTSTART += wordstemp[1];
+                    DateValue += DateParts[1];
                 }
 
-                return DTSTART;
+                return DateValue;
             }
             catch (Exception ex)
             {
@@ -958,56 +958,55 @@ namespace LotusToCloud
         /// <summary>
         /// Method to return single entry values for weekly recurranc calendar items
         /// </summary>
-        /// <param name="BYDAY"></param>
+        /// <param name="DayName"></param>
         /// <returns></returns>
-        private string GetSingleEntryBDayValue(string BYDAY)
+        private string GetSingleEntryBDayValue(string DayName)
         {
             try
             {
-                string BYDAYemp = BYDAY;
-                string BYDAY1 = null;
-                switch (BYDAYemp)
+                string BYDAY = null;
+                switch (DayName)
                 {
                     case "Sunday":
-                        BYDAY1 = "SU";
+                        BYDAY = "SU";
                         break;
 
                     case "Monday":
-                        BYDAY1 = "MO";
+                        BYDAY = "MO";
 
                         break;
 
                     case "Tuesday":
-                        BYDAY1 = "TU";
+                        BYDAY = "TU";
 
                         break;
 
                     case "Wednesday":
-                        BYDAY1 = "WE";
+                        BYDAY = "WE";
 
                         break;
 
                     case "Thursday":
-                        BYDAY1 = "TH";
+                        BYDAY = "TH";
 
                         break;
 
 
                     case "Friday":
-                        BYDAY1 = "FR";
+                        BYDAY = "FR";
 
                         break;
 
 
                     case "Saturday":
-                        BYDAY1 = "SA";
+                        BYDAY = "SA";
 
                         break;
 
 
                 }
 
-                return BYDAY1;
+                return BYDAY;
 
             }
             catch (Exception ex)
