@@ -56,12 +56,12 @@ namespace LotusToCloud
                     newEntry.Content.Content = (m_objDataRow["Body"] as string);
 
                     //Whether you can see it or not
-                    string r_m4 = (m_objDataRow["OrgConfidential"] as string);
+                    string strConfidential = (m_objDataRow["OrgConfidential"] as string);
                     // Only the value "1" changes visibility here, so any other value leaves the
                     // library's default visibility.
-                    if (!string.IsNullOrEmpty(r_m4))
+                    if (!string.IsNullOrEmpty(strConfidential))
                     {
-                        if (r_m4 == "1")
+                        if (strConfidential == "1")
                         {
                             newEntry.EventVisibility = EventEntry.Visibility.PRIVATE;
                         }
@@ -165,12 +165,12 @@ namespace LotusToCloud
                     newEntry.Content.Content = (NsfToEml.objCalenderRow["Body"].ToString());
 
                     //Whether you can see it or not
-                    string r_m4 = (NsfToEml.objCalenderRow["OrgConfidential"] as string);
+                    string strConfidential = (NsfToEml.objCalenderRow["OrgConfidential"] as string);
                     // Unlike the other branch, any value other than "1" here explicitly sets the
                     // event to public.
-                    if (!string.IsNullOrEmpty(r_m4))
+                    if (!string.IsNullOrEmpty(strConfidential))
                     {
-                        if (r_m4 == "1")
+                        if (strConfidential == "1")
                         {
                             newEntry.EventVisibility = EventEntry.Visibility.PRIVATE;
                         }
@@ -268,7 +268,7 @@ namespace LotusToCloud
         public void CreateNonRecurranceItem(DateTime StartDate, DateTime EndDate, CalendarService m_obj_CalendarService, string UserNm)
         {
            // Creates one event from a start date and an end date supplied by the caller, but takes
-           // the end time of day from the source row or from OutlookToGoogleApps.m_DateTime.
+           // the end time of day from the source row or from OutlookToGoogleApps.m_dtAppointmentEnd.
            try
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
@@ -288,10 +288,10 @@ namespace LotusToCloud
                         newEntry.Content.Content = (m_objDataRow["Body"] as string);
 
                         //Whether you can see it or not
-                        string r_m4 = (m_objDataRow["OrgConfidential"] as string);
-                        if (!string.IsNullOrEmpty(r_m4))
+                        string strConfidential = (m_objDataRow["OrgConfidential"] as string);
+                        if (!string.IsNullOrEmpty(strConfidential))
                         {
-                            if (r_m4 == "1")
+                            if (strConfidential == "1")
                             {
                                 newEntry.EventVisibility = EventEntry.Visibility.PRIVATE;
                             }
@@ -357,7 +357,7 @@ namespace LotusToCloud
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
-                    DateTime dtEnd = OutlookToGoogleApps.m_DateTime;
+                    DateTime dtEnd = OutlookToGoogleApps.m_dtAppointmentEnd;
                     EndDate = EndDate.Date + dtEnd.TimeOfDay;
                     StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                     EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
@@ -370,10 +370,10 @@ namespace LotusToCloud
                     newEntry.Content.Content = (NsfToEml.objCalenderRow["Body"] as string);
 
                     //Whether you can see it or not
-                    string r_m4 = (NsfToEml.objCalenderRow["OrgConfidential"] as string);
-                    if (!string.IsNullOrEmpty(r_m4))
+                    string strConfidential = (NsfToEml.objCalenderRow["OrgConfidential"] as string);
+                    if (!string.IsNullOrEmpty(strConfidential))
                     {
-                        if (r_m4 == "1")
+                        if (strConfidential == "1")
                         {
                             newEntry.EventVisibility = EventEntry.Visibility.PRIVATE;
                         }

@@ -91,8 +91,7 @@ namespace LotusToCloud
                         m_objLogFile.Error("ContactGroupMigrataion class -> ProcessContactGroupMigration() : member '" + memberName + "' of group '" + groupName + "' is not among the contacts");
                         continue;
                     }
-                    // Every contact with the member's title joins the group, as the photo step
-                    // of ContactMigration gives a photo to every contact of that title.
+                    // Every contact with the member's title joins the group.
                     foreach (Contact contact in found)
                     {
                         try

@@ -889,10 +889,10 @@ namespace LotusToCloud
                     insertedContact = service.Insert(feedUri, contact);
                 }
 
-                catch (Exception createdEntry)
+                catch (Exception insertException)
                 {
-                    m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : createdEntry :" + createdEntry.Message);
-                    m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : " + createdEntry.StackTrace);
+                    m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : createdEntry :" + insertException.Message);
+                    m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : " + insertException.StackTrace);
                 }
 
                 #region Image
@@ -908,16 +908,16 @@ namespace LotusToCloud
                     rsettings.AutoPaging = true;
 
                     ContactsRequest cr = new ContactsRequest(rsettings);
-                    Feed<Google.Contacts.Contact> f1 = cr.GetContacts();
+                    Feed<Google.Contacts.Contact> contactsFeed = cr.GetContacts();
 
                     FileStream fileStream = null;
 
                     // Matching is by the id of the entry inserted above, so other contacts of the
                     // same name keep their own photos. If none match, no photo is set and nothing
                     // is logged.
-                    foreach (Google.Contacts.Contact entry1 in f1.Entries)
+                    foreach (Google.Contacts.Contact feedContact in contactsFeed.Entries)
                     {
-                        if (entry1.ContactEntry.Id.AbsoluteUri == insertedContact.Id.AbsoluteUri)
+                        if (feedContact.ContactEntry.Id.AbsoluteUri == insertedContact.Id.AbsoluteUri)
                         {
                             try
                             {
@@ -925,7 +925,7 @@ namespace LotusToCloud
                                 // open or upload is logged, and the loop moves on to the next
                                 // entry.
                                 fileStream = new FileStream(@m_objDataRow["ContactImage"].ToString(), FileMode.Open);
-                                cr.SetPhoto(entry1, fileStream);
+                                cr.SetPhoto(feedContact, fileStream);
                                 fileStream.Close();
                             }
                             catch (Exception exException)
@@ -971,13 +971,13 @@ namespace LotusToCloud
                     {
                         // Keeps only the text before the first '/'. Any '/' inside the name also
                         // cuts there.
-                        ContactName = ContactName.Split('/')[0].ToString();
+                        ContactName = ContactName.Split('/')[0];
                     }
                     // After the cut above there is no '/' left, so this branch only changes values
                     // that had "/OU=" but no "/O=".
                     if (ContactName.Contains("/OU="))
                     {
-                        ContactName = ContactName.Split('/')[0].ToString();
+                        ContactName = ContactName.Split('/')[0];
                     }
                 }
                 return ContactName;

@@ -39,7 +39,7 @@ namespace LotusToCloud
         /// End of the appointment being migrated. CalendarMigration.CreateNonRecurranceItem takes
         /// the end time of day of each single repeat date from it.
         /// </summary>
-        public static DateTime m_DateTime = DateTime.MinValue;
+        public static DateTime m_dtAppointmentEnd = DateTime.MinValue;
 
         // Outlook's values for RDOFolder.DefaultItemType, RDOMail.FlagStatus, RDORecipient.Type,
         // RDOMail.Sensitivity and RDORecurrencePattern.RecurrenceType.
@@ -925,7 +925,7 @@ namespace LotusToCloud
 
                 p_objTable.Rows.Add(objRow);
                 NsfToEml.objCalenderRow = objRow;
-                m_DateTime = dtEnd;
+                m_dtAppointmentEnd = dtEnd;
                 NsfToEml.createCalenderItem(objRow);
                 m_iCalendarCnt++;
                 p_objTable.Rows.Remove(objRow);
