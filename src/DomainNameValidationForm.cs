@@ -94,9 +94,9 @@ namespace LotusToCloud
                     return;
                 }
                 //check web URL domain connection
-                string strDomainName = "http://www.google.com/a/" + DomainNameTxtBox.Text + "/";
-                strDomainName = strDomainName.Trim();
-                isDomainNameValid = DomainCheck(strDomainName);
+                string strDomainUrl = "http://www.google.com/a/" + DomainNameTxtBox.Text + "/";
+                strDomainUrl = strDomainUrl.Trim();
+                isDomainNameValid = DomainCheck(strDomainUrl);
 
                 if (isDomainNameValid == true)
                 {
@@ -121,10 +121,10 @@ namespace LotusToCloud
         /// <summary>
         /// This function is used to check user's entered web domain
         /// </summary>
-        /// <param name="Domain">domain name</param>
+        /// <param name="domainUrl">address of the domain page</param>
         /// <returns>true or false</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool DomainCheck(string Domain)
+        private bool DomainCheck(string domainUrl)
         {
             try
             {
@@ -133,25 +133,25 @@ namespace LotusToCloud
                 PingReply pingreply;
                 try
                 {
-                    pingreply=ping.Send(Domain,2000);
+                    pingreply=ping.Send(domainUrl,2000);
                     if(pingreply==null)
                         return false;
                     else
                         return pingreply.Status==IPStatus.Success;
                 }
-                catch (Exception ec1) when (ec1 is PingException || ec1 is System.Net.Sockets.SocketException)
+                catch (Exception pingEx) when (pingEx is PingException || pingEx is System.Net.Sockets.SocketException)
                 {
                     try
                     {
                         String errorCheck = ConfigurationManager.AppSettings.Get("ServerError");
-                        String r = null;
+                        String strResponse = null;
                         // Get the URL.
-                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Domain);
+                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(domainUrl);
                         HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                         Stream streamResponse = response.GetResponseStream();
                         StreamReader streamRead = new StreamReader(streamResponse, Encoding.UTF8);
-                        r = streamRead.ReadToEnd();
-                        if (r.Contains(errorCheck))
+                        strResponse = streamRead.ReadToEnd();
+                        if (strResponse.Contains(errorCheck))
                         {
                             ValidatingPictureBox.Visible = false;
                             Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Incorrect domain name, please enter the domain name again.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.INFORMATION);
@@ -166,7 +166,7 @@ namespace LotusToCloud
                         response.Close();
                         return true;
                     }
-                    catch (Exception sw)
+                    catch (Exception webEx)
                     {
                         ValidatingPictureBox.Visible = false;
                         Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Incorrect domain name,please enter the domain name again", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.INFORMATION);
@@ -344,9 +344,9 @@ namespace LotusToCloud
                     return;
                 }
                 //checking web URL domain connection
-                string strDomainName = "http://www.google.com/a/" + DomainNameTxtBox.Text + "/";
-                strDomainName = strDomainName.Trim();
-                isDomainNameValid = DomainCheck(strDomainName);
+                string strDomainUrl = "http://www.google.com/a/" + DomainNameTxtBox.Text + "/";
+                strDomainUrl = strDomainUrl.Trim();
+                isDomainNameValid = DomainCheck(strDomainUrl);
                 
                 if (isDomainNameValid == true)
                 {
@@ -357,8 +357,8 @@ namespace LotusToCloud
                     encyDomainName = EncodePasswordWithKey(domainName, true);
 
                     //store the encrypted domain name in appSettings
-                    string _AppPathforobjectXml = Path.Combine(Application.StartupPath, Application.ExecutablePath);
-                    System.Configuration.Configuration objConfig = ConfigurationManager.OpenExeConfiguration(_AppPathforobjectXml);
+                    string strExePath = Path.Combine(Application.StartupPath, Application.ExecutablePath);
+                    System.Configuration.Configuration objConfig = ConfigurationManager.OpenExeConfiguration(strExePath);
                     objConfig.AppSettings.Settings.Add("Releam", encyDomainName);
                     objConfig.Save(ConfigurationSaveMode.Modified);
                     ConfigurationManager.RefreshSection("appSettings");

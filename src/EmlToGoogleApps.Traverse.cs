@@ -23,7 +23,7 @@ namespace LotusToCloud
         /// QUARENOR_EXCLUDEDMAIL file is too big and is kept as unmigrated instead.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void TraverseFolder(string NsfEmlPath, string folderName, DirectoryInfo dirInfo, bool isInbox, string m_strDomainName, MailItemService mailItemService, string NsfEmlName, string p_strAttachmentFolderName, string folderPath, string Subject, int newMailSize)
+        private void TraverseFolder(string NsfEmlPath, string folderName, DirectoryInfo dirInfo, bool isInbox, string m_strDomainName, MailItemService mailItemService, string NsfEmlName, string p_strAttachmentFolderName, string folderPath, string Subject, int m_MailSize)
         {
             string LabelName = GetOriginalFolderName(folderPath);
             try
@@ -71,7 +71,7 @@ namespace LotusToCloud
                     entries[0].MailItemProperties.Add(MailItemPropertyElement.STARRED);
                 }
                 entries[0].BatchData = new GDataBatchEntryData();
-                entries[0].BatchData.Id = Convert.ToString(0);
+                entries[0].BatchData.Id = "0";
 
                 Stopwatch objUploadTime = Stopwatch.StartNew();
                 mailItemService.Batch(m_strDomainName, NsfUserName, entries);
@@ -80,11 +80,11 @@ namespace LotusToCloud
                 if (string.Equals(BulkMigrationUsrCntrl.m_SpeedLog, "true", StringComparison.OrdinalIgnoreCase))
                 {
                     double dSeconds = Math.Max(objUploadTime.Elapsed.TotalSeconds, 0.001);
-                    WriteSpeedToCsv(LabelName ?? folderName, Subject, newMailSize / 1024.0 / dSeconds, newMailSize);
+                    WriteSpeedToCsv(LabelName ?? folderName, Subject, m_MailSize / 1024.0 / dSeconds, m_MailSize);
                 }
                 File.Delete(NsfEmlPath);
                 // The handlers update the status window: one pool thread at a time.
-                lock (m_Object)
+                lock (m_CountLock)
                 {
                     m_mailCount++;
                     m_iMailCnt = m_mailCount;
@@ -117,7 +117,7 @@ namespace LotusToCloud
             try
             {
                 writeToFile(FolderName, Subject, NsfUserName, NsfEmlPath, reason);
-                lock (m_Object)
+                lock (m_CountLock)
                 {
                     m_errorCount++;
                     cntErrorOccured = m_errorCount;

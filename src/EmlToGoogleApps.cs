@@ -59,7 +59,7 @@ namespace LotusToCloud
 
         private int m_mailCount = 0;
         public int m_errorCount = 0;
-        private object m_Object = new object();
+        private object m_CountLock = new object();
         TimeSpanSecondsConverter m_TSSecondConvertor;
         public static long m_DecrementedCount;
 
@@ -128,10 +128,9 @@ namespace LotusToCloud
             // Stores the credentials, mailbox path and folder map on the instance for later steps.
             // Exceptions are logged, never rethrown; the caller always gets m_iMailCnt as it stood
             // when traversal finished or failed.
-            int linesRead;
+            int iMailCnt;
             try
             {
-                int newMailSize = m_MailSize;
                 FolderDictionary = m_FolderDictionary;
                 NsfUserName = UserName;
                 // Trim applies to the joined address, so spaces at its ends are removed but not
@@ -153,17 +152,17 @@ namespace LotusToCloud
                 DirectoryInfo dirInfo = new DirectoryInfo(folderPath);
                 // Only the last path segment, e.g. "C:\eml\Inbox" gives "Inbox".
                 string folderName = dirInfo.Name;
-                TraverseFolder(NsfEmlPath, folderName, dirInfo, isInbox, m_strDomainName, mailItemService, NsfEmlName, p_strAttachmentFolderName, folderPath, Subject, newMailSize);
+                TraverseFolder(NsfEmlPath, folderName, dirInfo, isInbox, m_strDomainName, mailItemService, NsfEmlName, p_strAttachmentFolderName, folderPath, Subject, m_MailSize);
 
-                linesRead = m_iMailCnt;
+                iMailCnt = m_iMailCnt;
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("EmlToGoogleApps class -> ProcessNsfMailMigration() : " + ex.Message);
                 m_objLogFile.Error("EmlToGoogleApps class -> ProcessNsfMailMigration() : " + ex.StackTrace);
-                linesRead = m_iMailCnt;
+                iMailCnt = m_iMailCnt;
             }
-            return linesRead;
+            return iMailCnt;
         }
 
         /// <summary>
@@ -310,7 +309,7 @@ namespace LotusToCloud
                     entries[0].Labels.Add(new LabelElement(FolderName));
                     entries[0].BatchData = new GDataBatchEntryData();
                     // Single-entry batch, so the fixed id "0" is unique within it.
-                    entries[0].BatchData.Id = Convert.ToString(0);
+                    entries[0].BatchData.Id = "0";
                     mailItemService.Batch(domain, UserName, entries);
                     // Reached only when Batch returned without throwing.
                     IsParent = false;
@@ -353,31 +352,31 @@ namespace LotusToCloud
                 FolderName = FolderName.Substring(FolderName.IndexOf('\\'));
             }
             FolderName = FolderName.TrimStart('\\');
-            string[] str = FolderName.Split('\\');
+            string[] arrFolderNames = FolderName.Split('\\');
             string DestFolderName = "";
             // Comparison is case-insensitive; any other first segment leaves
             // FolderName as it was after stripping.
-            if (str[0].ToUpper() == "INBOX" || str[0].ToUpper() == "DRAFTS" || str[0].ToUpper() == "DELETED ITEMS" || str[0].ToUpper() == "SENT ITEMS")
+            if (arrFolderNames[0].ToUpper() == "INBOX" || arrFolderNames[0].ToUpper() == "DRAFTS" || arrFolderNames[0].ToUpper() == "DELETED ITEMS" || arrFolderNames[0].ToUpper() == "SENT ITEMS")
             {
-                switch (str[0].ToUpper())
+                switch (arrFolderNames[0].ToUpper())
                 {
                     case "INBOX":
-                        str[0] = MessageClass.InboxFolderName;
+                        arrFolderNames[0] = MessageClass.InboxFolderName;
                         break;
                     case "DRAFTS":
-                        str[0] = MessageClass.DraftFolderName;
+                        arrFolderNames[0] = MessageClass.DraftFolderName;
                         break;
                     case "DELETED ITEMS":
-                        str[0] = MessageClass.DeletedItemFolderName;
+                        arrFolderNames[0] = MessageClass.DeletedItemFolderName;
                         break;
                     case "SENT ITEMS":
-                        str[0] = MessageClass.SentItemFolderName;
+                        arrFolderNames[0] = MessageClass.SentItemFolderName;
                         break;
                     default:
                         break;
                 }
                 // Empty segments are dropped, so doubled backslashes collapse to one.
-                foreach (string folder in str)
+                foreach (string folder in arrFolderNames)
                 {
                     if (folder != "")
                     {
@@ -455,7 +454,7 @@ namespace LotusToCloud
                 {
                     foreach (KeyValuePair<string, string> pair in FolderDictionary)
                     {
-                        if (pair.Value.ToUpper().Trim() == folderPath.ToString().ToUpper())
+                        if (pair.Value.ToUpper().Trim() == folderPath.ToUpper())
                         {
                             FolderName = pair.Key;
                             break;

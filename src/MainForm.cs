@@ -170,11 +170,11 @@ namespace LotusToCloud
                 SetStyle(ControlStyles.DoubleBuffer, true);
                 UpdateStyles();
 
-                string startupPath = System.IO.Path.Combine(Application.StartupPath,"Migration.xml");
+                string migrationXmlPath = System.IO.Path.Combine(Application.StartupPath,"Migration.xml");
 
                 // Both branches build the same option control, so whether Migration.xml exists
                 // does not change the startup view at present.
-                if(File.Exists(startupPath))
+                if(File.Exists(migrationXmlPath))
                 {
                     OptionUsrControls objOptionUsrCtrl = new OptionUsrControls(this, m_bIsDemoVersion, "NsfToGoogleApps");
                     objOptionUsrCtrl.Dock = DockStyle.Fill;

@@ -110,28 +110,28 @@ namespace LotusToCloud
                 {
                     File.Delete(Path.Combine(Application.StartupPath, "dummy.eml"));
                 }
-                DataTable e = ObjectHolder.obj_FilterUsrCntrl.CountTable;
+                DataTable countTable = ObjectHolder.obj_FilterUsrCntrl.CountTable;
                 string foldername = null;
                 string attachFolderName = null;
                 if (ObjectHolder.TotalUnmigratedMails > 0)
                 {
-                    foreach (DataRow row in e.Rows)
+                    foreach (DataRow row in countTable.Rows)
                     {
-                        foldername = (row[0].ToString().Split('.')[0].ToString() + "_NSF").Trim();
-                        attachFolderName = (row[0].ToString().Split('.')[0].ToString() + "_Attach").Trim();
+                        foldername = (row[0].ToString().Split('.')[0] + "_NSF").Trim();
+                        attachFolderName = (row[0].ToString().Split('.')[0] + "_Attach").Trim();
                         if (Directory.Exists(Path.Combine(Application.StartupPath, foldername)))
                         {
-                            string filepath = Path.Combine(Application.StartupPath, "UnmigratedMails\\" + row[0].ToString().Split('.')[0].ToString());
-                            if (Directory.Exists(filepath))
+                            string unmigratedFolderPath = Path.Combine(Application.StartupPath, "UnmigratedMails\\" + row[0].ToString().Split('.')[0]);
+                            if (Directory.Exists(unmigratedFolderPath))
                             {
-                                filepath = Path.Combine(Application.StartupPath, "UnmigratedMails\\" + row[0].ToString().Split('.')[0].ToString() + "_" + DateTime.Today.ToString().Replace("/", "-").Replace(":", "-"));
-                                Directory.Move(Path.Combine(Application.StartupPath, foldername), filepath);
-                                Directory.Delete(Path.Combine(filepath, attachFolderName), true);
+                                unmigratedFolderPath = Path.Combine(Application.StartupPath, "UnmigratedMails\\" + row[0].ToString().Split('.')[0] + "_" + DateTime.Today.ToString().Replace("/", "-").Replace(":", "-"));
+                                Directory.Move(Path.Combine(Application.StartupPath, foldername), unmigratedFolderPath);
+                                Directory.Delete(Path.Combine(unmigratedFolderPath, attachFolderName), true);
                             }
                             else
                             {
-                                Directory.Move(Path.Combine(Application.StartupPath, foldername), filepath);
-                                Directory.Delete(Path.Combine(filepath, attachFolderName), true);
+                                Directory.Move(Path.Combine(Application.StartupPath, foldername), unmigratedFolderPath);
+                                Directory.Delete(Path.Combine(unmigratedFolderPath, attachFolderName), true);
                             }
 
                         }
@@ -141,9 +141,9 @@ namespace LotusToCloud
                 }
                 else
                 {
-                    foreach (DataRow row in e.Rows)
+                    foreach (DataRow row in countTable.Rows)
                     {
-                        foldername = (row[0].ToString().Split('.')[0].ToString() + "_NSF").Trim();
+                        foldername = (row[0].ToString().Split('.')[0] + "_NSF").Trim();
                         if (Directory.Exists(Path.Combine(Application.StartupPath, foldername)))
                         {
                             Directory.Delete(Path.Combine(Application.StartupPath, foldername), true);
