@@ -10,15 +10,15 @@ namespace LotusToCloud
         public string m_CurrentFoldName;
         public string m_DestFolderPath;
         public int m_iIndex;
-        public string m_MailDoc;
+        public string m_MailDocId;
 
-        public AccessMailThreadClass(string p_AttachmentPath, string p_CurrentFoldName, string p_DestFolderPath, int p_iIndex, string p_MailDoc)
+        public AccessMailThreadClass(string p_AttachmentPath, string p_CurrentFoldName, string p_DestFolderPath, int p_iIndex, string p_MailDocId)
         {
             m_AttachmentPath = p_AttachmentPath;
             m_CurrentFoldName = p_CurrentFoldName;
             m_DestFolderPath = p_DestFolderPath;
             m_iIndex = p_iIndex;
-            m_MailDoc = p_MailDoc;
+            m_MailDocId = p_MailDocId;
         }
     }
 }

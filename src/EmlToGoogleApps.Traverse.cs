@@ -128,7 +128,7 @@ namespace LotusToCloud
                     }
                 }
                 IsErrorEml = true;
-                string strErrorEmlPath = Path.Combine(ObjectHolder.CurrentFilePath, Path.GetFileName(NsfEmlPath));
+                string strErrorEmlPath = Path.Combine(ObjectHolder.UnmigratedMailFolderPath, Path.GetFileName(NsfEmlPath));
                 File.Move(NsfEmlPath, strErrorEmlPath);
             }
             catch (Exception ex)

@@ -112,7 +112,7 @@ namespace LotusToCloud
                     }
                     // The per-run folder is published through ObjectHolder for use outside this
                     // class.
-                    ObjectHolder.CurrentFilePath = UnmigratedFolderPath;
+                    ObjectHolder.UnmigratedMailFolderPath = UnmigratedFolderPath;
                     //---->
 
                     createFolder(DestFolderPath);
@@ -773,7 +773,7 @@ namespace LotusToCloud
              try
              {                
                  AccessMailThreadClass threadinfo = (AccessMailThreadClass)obj;
-                 String strMailDocId = threadinfo.m_MailDoc;
+                 String strMailDocId = threadinfo.m_MailDocId;
                  MailDoc = m_NotesDatabase.GetDocumentByID(strMailDocId);
                
                  if (MailDoc != null)

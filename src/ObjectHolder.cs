@@ -59,7 +59,7 @@ namespace LotusToCloud
 
         internal static int TotalNsfFilesSelected;
         internal static bool IsFileEncrypted;
-        internal static string CurrentFilePath;
+        internal static string UnmigratedMailFolderPath;
 
     }
 }

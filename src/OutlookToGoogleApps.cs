@@ -248,7 +248,7 @@ namespace LotusToCloud
                 string strUnmigratedPath = Path.Combine(Application.StartupPath, "UnmigratedMails");
                 strUnmigratedPath = Path.Combine(strUnmigratedPath, m_strPstName + DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss"));
                 Directory.CreateDirectory(strUnmigratedPath);
-                ObjectHolder.CurrentFilePath = strUnmigratedPath;
+                ObjectHolder.UnmigratedMailFolderPath = strUnmigratedPath;
 
                 m_FolderDictionary = new Dictionary<string, string>();
                 List<string> lstLocalPaths = new List<string>();

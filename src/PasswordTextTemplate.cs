@@ -17,7 +17,7 @@ using System;
 
         private void BindTextBox(object sender, EventArgs e)
         {
-            TextBox sender2 = (TextBox) sender;
+            TextBox txtSender = (TextBox) sender;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace LotusToCloud
         public string DomainName;
 
         public DataTable NsfDataTable;
-        public BulkMigrationUsrCntrl obj_Serialize;
+        public BulkMigrationUsrCntrl obj_BulkMigrationUsrCntrl;
 
         //Default Constructor
         public SerializeFilterObject()
@@ -56,7 +56,7 @@ namespace LotusToCloud
                 // The DataTable and the BulkMigrationUsrCntrl object are serialized along with the
                 // flags, so both must themselves be serializable or the whole save throws here.
                 info.AddValue("NsfDataTable", NsfDataTable);
-                info.AddValue("BulCntrlS_Obj", obj_Serialize);
+                info.AddValue("BulCntrlS_Obj", obj_BulkMigrationUsrCntrl);
             }
             catch (Exception ex)
             {
@@ -83,7 +83,7 @@ namespace LotusToCloud
                 b_EmailDateFilter = (Boolean)info.GetValue("EmailDateFilter", typeof(bool));
                 i_FileCounter = (int)info.GetValue("FileCounter", typeof(int));
                 NsfDataTable = (DataTable)info.GetValue("NsfDataTable", typeof(DataTable));
-                obj_Serialize = (BulkMigrationUsrCntrl)info.GetValue("BulCntrlS_Obj", typeof(BulkMigrationUsrCntrl));
+                obj_BulkMigrationUsrCntrl = (BulkMigrationUsrCntrl)info.GetValue("BulCntrlS_Obj", typeof(BulkMigrationUsrCntrl));
             }
             catch (Exception ex)
             {

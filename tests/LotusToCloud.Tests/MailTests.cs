@@ -50,7 +50,7 @@ namespace LotusToCloud.Tests
             // The big mail: not uploaded, in Error.csv with its reason, kept in UnmigratedMails.
             string[] error = File.ReadAllLines(Path.Combine(Application.StartupPath, "Logs", "Error.csv")).Skip(1).Single().Split(',');
             Assert.Equal(new[] { User, "Inbox", BigSubject, "Mail size exceeds the limit of Google Apps." }, new[] { error[0], error[3], error[4], error[6] });
-            string kept = Directory.GetFiles(ObjectHolder.CurrentFilePath).Single();
+            string kept = Directory.GetFiles(ObjectHolder.UnmigratedMailFolderPath).Single();
             Assert.StartsWith("QUARENOR_EXCLUDEDMAIL", Path.GetFileName(kept));
             Assert.Equal("[QUARENOR]" + BigSubject, Subject(File.ReadAllText(kept)));
             Assert.Equal(1, ObjectHolder.TotalUnmigratedMails);

@@ -125,7 +125,7 @@ namespace LotusToCloud.Tests
             }
             ObjectHolder.IsFileEncrypted = false;
             ObjectHolder.TotalUnmigratedMails = 0;
-            ObjectHolder.CurrentFilePath = null;
+            ObjectHolder.UnmigratedMailFolderPath = null;
             NsfToEml.m_objNsfToGoogle = null;
             BulkMigrationUsrCntrl.selectedNSF.Clear();
             BulkMigrationUsrCntrl.selectedPST.Clear();

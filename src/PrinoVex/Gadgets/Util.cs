@@ -135,13 +135,13 @@ namespace PrinoVex.Gadgets
             }
             if (p_objRequisite.LotusNotes)
             {
-                bool bPassed = (Registry.ClassesRoot.OpenSubKey("Lotus.NotesSession") != null) || (LoadDominoSession() != null);
+                bool bPassed = (Registry.ClassesRoot.OpenSubKey("Lotus.NotesSession") != null) || (LoadNotesSessionType() != null);
                 bAllPassed &= bPassed;
                 sbReport.AppendLine("Lotus Notes : " + (bPassed ? "OK" : "Missing"));
             }
             if (p_objRequisite.NLSXBE)
             {
-                bool bPassed = LoadDominoSession() != null;
+                bool bPassed = LoadNotesSessionType() != null;
                 bAllPassed &= bPassed;
                 sbReport.AppendLine("Lotus Notes COM back end (Domino) : " + (bPassed ? "OK" : "Missing"));
             }
@@ -166,7 +166,7 @@ namespace PrinoVex.Gadgets
             }
         }
 
-        private static Type LoadDominoSession()
+        private static Type LoadNotesSessionType()
         {
             try
             {
