@@ -12,14 +12,14 @@ using Xunit;
 namespace LotusToCloud.Tests
 {
     /// <summary>
-    /// Jobs 7 (contacts, groups, shared contacts) and 8 (calendar) of a Notes mailbox, started from
-    /// Step 3 as the program joins it, into the store; then the rules they rest on.
+    /// The contacts, groups, shared contacts and calendar of a Notes mailbox, started from Step 3,
+    /// into the store; then the rules they rest on.
     /// </summary>
     public class ContactsCalendarTests
     {
         private const string User = "cc";
-        private const string Domain = "contacts7.test";
-        private const string Password = "cc-seven";
+        private const string Domain = "contacts.test";
+        private const string Password = "pw-contacts";
         private const string Account = User + "@" + Domain;
 
         [Fact]

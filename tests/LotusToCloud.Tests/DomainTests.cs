@@ -6,7 +6,7 @@ namespace LotusToCloud.Tests
 {
     public class DomainTests
     {
-        private const string Domain = "domain1.test";
+        private const string Domain = "domain.test";
 
         [Fact]
         public void ValidatedDomainIsSavedAndOpensTheMainWindow()
@@ -42,7 +42,7 @@ namespace LotusToCloud.Tests
         [Theory]
         [InlineData("exa mple.test", "Domain name contain invalid characters.Please enter valid domain name.")]
         [InlineData("", "Please enter domain name.")]
-        [InlineData("unknown1.test", "Incorrect domain name, please enter the domain name again.")]
+        [InlineData("unknown.test", "Incorrect domain name, please enter the domain name again.")]
         public void ValidateRefusesADomainThatCannotBeUsed(string domain, string alert)
         {
             TestSupport.FreshStart();

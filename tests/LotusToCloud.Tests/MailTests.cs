@@ -11,14 +11,14 @@ using Xunit;
 namespace LotusToCloud.Tests
 {
     /// <summary>
-    /// Job 6: the mail of a Notes database goes through Step 3's Start (NSFReader and
+    /// The mail of a Notes database goes through Step 3's Start (NSFReader and
     /// EmlToGoogleApps) into the store, under the labels of its folders, with the filters of Step 3.
     /// </summary>
     public class MailTests
     {
         private const string User = "mailuser";
-        private const string Domain = "mail6.test";
-        private const string Password = "pw6";
+        private const string Domain = "mail.test";
+        private const string Password = "pw-mail";
         private const string BigSubject = "Site scans";
         private static readonly string Account = Path.Combine(TestSupport.Store, User + "@" + Domain);
 

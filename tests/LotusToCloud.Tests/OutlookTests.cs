@@ -10,14 +10,14 @@ using Xunit;
 namespace LotusToCloud.Tests
 {
     /// <summary>
-    /// Job 9: Outlook .pst files (the Redemption stand-in's files) picked in Step 1 and started
+    /// Outlook .pst files (the Redemption stand-in's files) picked in Step 1 and started
     /// from Step 3, with the password asked in PasswordForm, into the store.
     /// </summary>
     public class OutlookTests
     {
         private const string User = "ol";
-        private const string Domain = "outlook9.test";
-        private const string Password = "ol-nine";
+        private const string Domain = "outlook.test";
+        private const string Password = "pw-outlook";
         private const string Account = User + "@" + Domain;
         private const string PstPassword = "outlook2024";
 

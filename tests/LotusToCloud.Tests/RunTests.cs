@@ -9,11 +9,11 @@ namespace LotusToCloud.Tests
 {
     public class RunTests
     {
-        private const string Domain = "run5.test";
+        private const string Domain = "run.test";
 
         private static string[] Row(string user)
         {
-            return new[] { Step2Tests.CopyExample(Path.Combine(Path.GetTempPath(), "run5"), user)[0], user, "pw-" + user };
+            return new[] { Step2Tests.CopyExample(Path.Combine(Path.GetTempPath(), "run"), user)[0], user, "pw-" + user };
         }
 
         [Fact]
@@ -53,7 +53,7 @@ namespace LotusToCloud.Tests
             string[] report = File.ReadAllLines(Path.Combine(Application.StartupPath, "Logs", "Report.csv"));
             Assert.Equal("UserName,Mailbox Path,DateTime,Mails,Contacts,Calender,Error", report[0]);
             string[] cells = report[1].Split(',');
-            Assert.Equal(new[] { "dan", Path.Combine(Path.GetTempPath(), "run5", "dan.nsf"), "0", "0", "0" }, new[] { cells[0], cells[1], cells[4], cells[5], cells[6] });
+            Assert.Equal(new[] { "dan", Path.Combine(Path.GetTempPath(), "run", "dan.nsf"), "0", "0", "0" }, new[] { cells[0], cells[1], cells[4], cells[5], cells[6] });
             Assert.True(mainForm.IsDisposed);
             Assert.False(File.Exists(Path.Combine(Application.StartupPath, "FilterData.lnf")));
         }

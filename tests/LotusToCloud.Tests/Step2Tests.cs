@@ -8,7 +8,7 @@ namespace LotusToCloud.Tests
 {
     public class Step2Tests
     {
-        private const string Domain = "step4.test";
+        private const string Domain = "step2.test";
 
         /// <summary>
         /// Step 1 with its option picked, then Next: Step 2 in the main window.
